@@ -1,0 +1,24 @@
+using System;
+using Caxsoft;
+using PellaRel.Presentation;
+
+unsafe partial class Module1
+{
+    internal static void OnAddEntity(ADocumentListener* p, AcDocument3d* pDocument, AcEntityNode* pNode)
+    {
+        Document3d lDocument = Application.GetActiveDocument();
+        // Matched by native pointer identity, so entities added to any document other than the
+        // active one are ignored.
+        if ((IntPtr)lDocument.GetImpl() == (IntPtr)pDocument)
+        {
+            var lNewNode = new EntityNode(pNode);
+            lDocument.AddEntityNode(lNewNode);
+            lDocument.EntityListener.OnAddEntity(lNewNode);
+        }
+    }
+
+    internal static void ReleaseDocumentListener(ADocumentListener* p)
+    {
+        RemoveListener((AcDocumentListener3d*)p);
+    }
+}

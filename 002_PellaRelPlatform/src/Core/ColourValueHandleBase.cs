@@ -1,0 +1,125 @@
+using System;
+using System.Security;
+
+
+namespace PellaRel.Platform.Core
+{
+    /// <summary>
+    /// Base for colour wrappers. The holder owns the native colour and deletes it on Dispose.
+    /// </summary>
+    public class ColourValueHandleBase : IDisposable
+    {
+        private readonly ColourValueHolder m_oImpl = new ColourValueHolder();
+        private unsafe void ReleaseNative()
+        {
+            this.m_oImpl.Reset(null);
+        }
+
+        public unsafe global::AMath.ColourValue* GetImpl()
+        {
+            global::AMath.ColourValue* __ptrValue = this.m_oImpl.Get();
+            return __ptrValue;
+        }
+
+        protected unsafe void SetImpl(global::AMath.ColourValue* pImpl)
+        {
+            this.m_oImpl.Reset(pImpl);
+        }
+
+        public void ReleaseManaged()
+        {
+        }
+
+        /// <summary>
+        /// finally makes sure the holder is disposed even if ReleaseManaged throws. The
+        /// non-disposing path releases through Reset(null).
+        /// </summary>
+        protected virtual void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                try
+                {
+                    this.ReleaseManaged();
+                }
+                finally
+                {
+                    this.m_oImpl.Dispose();
+                }
+            }
+            else
+            {
+                this.ReleaseNative();
+            }
+        }
+
+        public void Dispose()
+        {
+            this.Dispose(true);
+            global::System.GC.SuppressFinalize(this);
+        }
+    }
+
+    /// <summary>
+    /// The native colour is four floats, R, G, B and A, at byte offsets 0, 4, 8 and 12. The
+    /// properties expose them as doubles but store them as floats.
+    /// </summary>
+    public class ColorValue : ColourValueHandleBase
+    {
+        /// <summary>
+        /// The setter narrows to float, so precision is lost. For example, 0.1 is read back as
+        /// about 0.100000001.
+        /// </summary>
+        public unsafe double R
+        {
+            get
+            {
+                double __ret = *(Single*)this.GetImpl();
+                return __ret;
+            }
+            set
+            {
+                *(Single*)this.GetImpl() = (Single)value;
+            }
+        }
+
+        public unsafe double G
+        {
+            get
+            {
+                double __ret = *(Single*)((byte*)this.GetImpl()+4);
+                return __ret;
+            }
+            set
+            {
+                *(Single*)((byte*)this.GetImpl()+4) = (Single)value;
+            }
+        }
+
+        public unsafe double B
+        {
+            get
+            {
+                double __ret = *(Single*)((byte*)this.GetImpl()+8);
+                return __ret;
+            }
+            set
+            {
+                *(Single*)((byte*)this.GetImpl()+8) = (Single)value;
+            }
+        }
+
+        public unsafe double A
+        {
+            get
+            {
+                double __ret = *(Single*)((byte*)this.GetImpl()+12);
+                return __ret;
+            }
+            set
+            {
+                *(Single*)((byte*)this.GetImpl()+12) = (Single)value;
+            }
+        }
+    }
+}

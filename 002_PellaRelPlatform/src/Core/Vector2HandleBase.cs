@@ -1,0 +1,103 @@
+using System;
+using System.Security;
+
+
+namespace PellaRel.Platform.Core
+{
+    /// <summary>
+    /// Base for Vector2 wrappers. The holder owns the native vector and deletes it on Dispose.
+    /// </summary>
+    public class Vector2HandleBase : IDisposable
+    {
+        private readonly Vector2Holder m_oImpl = new Vector2Holder();
+        private unsafe void ReleaseNative()
+        {
+            this.m_oImpl.Reset(null);
+        }
+        public unsafe global::AMath.Vector2* GetImpl()
+        {
+            global::AMath.Vector2* __ptrValue = this.m_oImpl.Get();
+            return __ptrValue;
+        }
+
+        public void ReleaseManaged()
+        {
+        }
+
+        /// <summary>
+        /// finally makes sure the holder is disposed even if ReleaseManaged throws. The
+        /// non-disposing path releases through Reset(null).
+        /// </summary>
+        protected virtual void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                try
+                {
+                    this.ReleaseManaged();
+                }
+                finally
+                {
+                    this.m_oImpl.Dispose();
+                }
+            }
+            else
+            {
+                this.ReleaseNative();
+            }
+        }
+
+        public void Dispose()
+        {
+            this.Dispose(true);
+            global::System.GC.SuppressFinalize(this);
+        }
+
+        /// <summary>
+        /// Takes ownership of pImpl and deletes any vector held before.
+        /// </summary>
+        protected unsafe void SetImpl(global::AMath.Vector2* pImpl)
+        {
+            this.m_oImpl.Reset(pImpl);
+        }
+    }
+
+    public partial class Vector2 : Vector2HandleBase
+    {
+        public static Vector2 Create(double x, double y)
+        {
+            Vector2 __ret = new Vector2(x, y);
+            return __ret;
+        }
+
+        /// <summary>
+        /// X and Y work on the native memory in place, as doubles at byte offsets 0 and 8. They
+        /// must not be used after disposal.
+        /// </summary>
+        public unsafe double X
+        {
+            get
+            {
+                double __ret = *(double*)this.GetImpl();
+                return __ret;
+            }
+            set
+            {
+                *(double*)this.GetImpl() = value;
+            }
+        }
+
+        public unsafe double Y
+        {
+            get
+            {
+                double __ret = *(double*)((byte*)this.GetImpl()+8);
+                return __ret;
+            }
+            set
+            {
+                *(double*)((byte*)this.GetImpl()+8) = value;
+            }
+        }
+    }
+}

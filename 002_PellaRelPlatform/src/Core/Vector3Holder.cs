@@ -1,0 +1,60 @@
+using System;
+using System.Security;
+
+
+namespace PellaRel.Platform.Core
+{
+    /// <summary>
+    /// Owns one native Vector3, released with Module1.delete. Null means nothing is held.
+    /// </summary>
+    internal class Vector3Holder : IDisposable
+    {
+        private unsafe global::AMath.Vector3* m_ptr;
+        private unsafe void ReleasePointer()
+        {
+            if (new IntPtr(null) != new IntPtr(this.m_ptr))
+            {
+                global::Module1.delete((void*)m_ptr);
+                this.m_ptr = null;
+            }
+        }
+
+        public unsafe global::AMath.Vector3* Get()
+        {
+            global::AMath.Vector3* __ptrValue = this.m_ptr;
+            return __ptrValue;
+        }
+
+        /// <summary>
+        /// Deletes the old vector before storing the new one. Resetting to the pointer already held
+        /// would leave a deleted pointer stored.
+        /// </summary>
+        public unsafe void Reset(global::AMath.Vector3* ptr)
+        {
+            if (new IntPtr(null) != new IntPtr(this.m_ptr))
+            {
+                global::Module1.delete((void*)m_ptr);
+            }
+            this.m_ptr = ptr;
+        }
+
+        protected virtual void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                this.ReleasePointer();
+            }
+        }
+
+        public void Dispose()
+        {
+            this.Dispose(true);
+            global::System.GC.SuppressFinalize(this);
+        }
+
+        public unsafe Vector3Holder()
+        {
+            this.m_ptr = null;
+        }
+    }
+}
