@@ -401,7 +401,14 @@ internal partial class Module1
 
     internal unsafe static void DestroyVectorRange(Std.VectorContainer* p, boost.SharedPtrBlock* _First, boost.SharedPtrBlock* _Last)
     {
-        DestroyPointerRange(_First, _Last, (Std.NativeHandleA*)((nint)p + 8));
+        DestroyPointerRange(_First, _Last, (Std.NativeHandleA*)((nint)p + 8), NonscalarIteratorTag(&_First, &_Last));
+    }
+
+    /// <summary>
+    /// Deque twin of the overload above. A Vector3 is three plain doubles, so nothing is destroyed.
+    /// </summary>
+    internal unsafe static void DestroyVectorRange(Std.DequeContainer* p, AMath.Vector3* _First, AMath.Vector3* _Last)
+    {
     }
 
     internal unsafe static void DeallocateBlock(Std.NativeHandleA* p, boost.SharedPtrBlock* _Ptr, uint count)
@@ -668,6 +675,12 @@ internal partial class Module1
     internal static Talvato.AdValue.AdValueType GetAltAdValueKind()
     {
         Talvato.AdValue.AdValueType p = Talvato.AdValue.AdValueType.Integer;
+        return p;
+    }
+
+    internal static Talvato.AdValue.AdValueType GetStringAdValueKind()
+    {
+        Talvato.AdValue.AdValueType p = Talvato.AdValue.AdValueType.String;
         return p;
     }
 

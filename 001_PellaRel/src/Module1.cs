@@ -1,8 +1,8 @@
 using System;
-using Caxsoft;
+using Talvato;
 using PellaRel.Presentation;
 
-unsafe partial class Module1
+unsafe partial class Module1 : NativeModule
 {
     internal static void OnAddEntity(ADocumentListener* p, AcDocument3d* pDocument, AcEntityNode* pNode)
     {

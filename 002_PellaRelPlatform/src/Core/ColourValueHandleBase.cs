@@ -66,6 +66,15 @@ namespace PellaRel.Platform.Core
     /// </summary>
     public class ColorValue : ColourValueHandleBase
     {
+        public unsafe ColorValue(double r, double g, double b, double a)
+        {
+            this.SetImpl((global::AMath.ColourValue*)global::Module1.@new((uint)sizeof(global::AMath.ColourValue)));
+            this.R = r;
+            this.G = g;
+            this.B = b;
+            this.A = a;
+        }
+
         /// <summary>
         /// The setter narrows to float, so precision is lost. For example, 0.1 is read back as
         /// about 0.100000001.

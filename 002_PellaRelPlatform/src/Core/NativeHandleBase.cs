@@ -66,9 +66,14 @@ namespace PellaRel.Platform.Core
     }
     public class ABBox : NativeHandleBase
     {
+        public unsafe ABBox(global::AMath.AxisAlignedBox* pBox)
+        {
+            this.SetImpl(pBox);
+        }
+
         public unsafe Vector3 GetMinimum()
         {
-            global::AMath.Vector3* __retval = global::Module1.GetBoxMaximum(this.GetImpl());
+            global::AMath.Vector3* __retval = global::Module1.GetBoxMinimum(this.GetImpl());
             // Reads three consecutive doubles at byte offsets 0, 8 and 16 of the returned native
             // vector.
             Vector3 __ret = new Vector3(*(double*)__retval, *(double*)((byte*)__retval+8), *(double*)((byte*)__retval+16));
@@ -77,7 +82,7 @@ namespace PellaRel.Platform.Core
 
         public unsafe Vector3 GetMaximum()
         {
-            global::AMath.Vector3* __retval = global::Module1.GetBoxMinimum(this.GetImpl());
+            global::AMath.Vector3* __retval = global::Module1.GetBoxMaximum(this.GetImpl());
             Vector3 __ret = new Vector3(*(double*)__retval, *(double*)((byte*)__retval+8), *(double*)((byte*)__retval+16));
             return __ret;
         }

@@ -255,6 +255,12 @@ namespace PellaRel.Presentation
 	{
 		private Document3d m_pDocument;
 
+		public unsafe View3d(Talvato.AcView3d* pView, Document3d pDocument)
+		{
+			SetImpl(pView);
+			m_pDocument = pDocument;
+		}
+
 		public Document3d GetDocument()
 		{
 			Document3d mDocument = m_pDocument;
@@ -501,6 +507,17 @@ namespace PellaRel.Presentation
 		private readonly global::System.Collections.Generic.List<EntityNode> m_NodeList;
 
 		private readonly global::System.Collections.Generic.List<TextNode> m_TextList;
+
+		/// <summary>
+		/// OnAddEntity calls EntityListener unconditionally, so the document starts with a plain one.
+		/// </summary>
+		public unsafe Document3d(Talvato.AcDocument3d* pDocument)
+		{
+			SetImpl(pDocument);
+			m_NodeList = new global::System.Collections.Generic.List<EntityNode>();
+			m_TextList = new global::System.Collections.Generic.List<TextNode>();
+			m_pListener = new EntityNodeListener();
+		}
 
 		public EntityNodeListener EntityListener
 		{

@@ -1,0 +1,1 @@
+internal class Module1 : Talvato.NativeModule { }
