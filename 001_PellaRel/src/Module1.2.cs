@@ -6,13 +6,12 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Releases the shared block held by p through ReleaseTrackableBlock with flag 0 and returns p
-    /// so calls can chain. The argument r is never read, so nothing is copied from it.
+    /// Returns p so calls can chain. A trackable keeps its own shared block on assignment, so
+    /// nothing is released; the argument r is never read, so nothing is copied from it.
     /// </summary>
     [System.Runtime.CompilerServices.SpecialName]
     internal unsafe static boost.signals2.trackable* AssignTrackable(boost.signals2.trackable* p, boost.signals2.trackable* r)
     {
-        ReleaseTrackableBlock((boost.SharedPtrBlock*)p, 0);
         return p;
     }
 
@@ -575,12 +574,13 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Copies the pointer word from x and then adds a reference on p through AddExceptionDetailRef.
-    /// Whatever p held before is not released here.
+    /// Releases what p held, copies the pointer word from x and then adds a reference on p through
+    /// AddExceptionDetailRef.
     /// </summary>
     [System.Runtime.CompilerServices.SpecialName]
     internal unsafe static boost.exception_detail.ExceptionDetailHandle* AssignExceptionDetail(boost.exception_detail.ExceptionDetailHandle* p, boost.exception_detail.ExceptionDetailHandle* x)
     {
+        ReleaseExceptionDetail(p);
         *(int*)p = *(int*)x;
         AddExceptionDetailRef(p);
         return p;
@@ -1097,12 +1097,12 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The comparer p is not consulted; the two keys are compared with StringsEqual.
+    /// The comparer p is not consulted; the two keys are compared with StringLess.
     /// </summary>
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal unsafe static bool AreKeysEqual(Std.KeyComparer* p, Std.KeyValuePair* _Left, Std.KeyValuePair* _Right)
+    internal unsafe static bool IsKeyLess(Std.KeyComparer* p, Std.KeyValuePair* _Left, Std.KeyValuePair* _Right)
     {
-        bool r = StringsEqual(_Left, _Right);
+        bool r = StringLess(_Left, _Right);
         return r;
     }
 
@@ -1216,12 +1216,12 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Counts from first to offset 16 in 24-byte steps, with no null check. Both fields at 0 give
-    /// 0.
+    /// The allocator's limit for 24-byte elements, 0xFFFFFFFF / 24, as MaxVectorCount gives it for
+    /// 8-byte ones; p is not read, so the pointers ReserveDequeStorage has zeroed don't matter.
     /// </summary>
     internal unsafe static uint GetDequeMaxSize(Std.DequeContainer* p)
     {
-        uint r = (uint)((*(int*)((nint)p + 16) - *(int*)((nint)p + 12)) / 24);
+        uint r = 178956970u;
         return r;
     }
 
@@ -1337,11 +1337,11 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Built on the node held in the map's RightmostLinkSlot.
+    /// Built on the header's left link, the leftmost node, which is the header of an empty map.
     /// </summary>
     internal unsafe static Std.MapContainer.iterator* GetMapBeginIterator(Std.MapContainer* p, Std.MapContainer.iterator* r)
     {
-        InitializeMapIterator(r, *RightmostLinkSlot(p), p);
+        InitializeMapIterator(r, *GetMapNodeLeftPointer(*(Std.MapTreeValue._Node**)((nint)p + 24)), p);
         return r;
     }
 
@@ -1355,14 +1355,15 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Allocates the header and marks its color byte 1. The root slot, the rightmost slot and the
-    /// header's parent link all point back at the header, and the count is 0, so an empty map is
-    /// one whose links all lead to the header.
+    /// Allocates the header and marks its color byte 1. The header's left link, the root slot, the
+    /// rightmost slot and the header's parent link all point back at the header, and the count is
+    /// 0, so an empty map is one whose links all lead to the header.
     /// </summary>
     internal unsafe static void InitializeMapHeader(Std.MapContainer* p)
     {
         *(Std.MapTreeValue._Node**)((nint)p + 24) = AllocateMapHeadNode(p);
         *GetMapNodeColorPointer(*(Std.MapTreeValue._Node**)((nint)p + 24)) = 1;
+        *GetMapNodeLeftPointer(*(Std.MapTreeValue._Node**)((nint)p + 24)) = *(Std.MapTreeValue._Node**)((nint)p + 24);
         *RootLinkSlot(p) = *(Std.MapTreeValue._Node**)((nint)p + 24);
         *RightmostLinkSlot(p) = *(Std.MapTreeValue._Node**)((nint)p + 24);
         *GetMapHeaderParentPointer(p) = *(Std.MapTreeValue._Node**)((nint)p + 24);
@@ -1380,11 +1381,11 @@ internal partial class Module1
         // the root is the header, so the loop does not run.
         while (*GetMapNodeColorPointer(_Pnode) == 0)
         {
-            // A node whose key equals _Keyval sends the walk to its parent. Any other node is
-            // recorded as the candidate, and the walk continues to its left child.
-            if (AreKeysEqual((Std.KeyComparer*)((nint)p + 8), GetNodeKeyValue(_Pnode), _Keyval))
+            // A node whose key is less than _Keyval sends the walk to its right child. Any other
+            // node is recorded as the candidate, and the walk continues to its left child.
+            if (IsKeyLess((Std.KeyComparer*)((nint)p + 8), GetNodeKeyValue(_Pnode), _Keyval))
             {
-                _Pnode = *GetMapNodeParentPointer(_Pnode);
+                _Pnode = *GetMapNodeRightPointer(_Pnode);
             }
             else
             {

@@ -95,13 +95,6 @@ namespace Talvato
 
         public static void ReleaseSharedCount(boost.SharedPtrBlock* p) => *(int*)((nint)p + 4) = 0;
 
-        /// <summary>Drops the count; frees the block when bit 0 of flags is set.</summary>
-        public static void* ReleaseTrackableBlock(boost.SharedPtrBlock* p, uint flags)
-        {
-            ReleaseSharedCount(p);
-            return DeleteWhenFlagged(p, flags);
-        }
-
         // Destructors of bases that hold nothing in the stand-in, and exception details that are not counted.
         public static void ReleaseBadWeakPtr(boost.bad_weak_ptr* p) { }
 
@@ -126,8 +119,9 @@ namespace Talvato
         // Wide strings: null-terminated characters from @new, or null when empty.
         public static char* GetStringChars(Std.KeyValuePair* s) => s->Chars;
 
-        public static bool StringsEqual(Std.KeyValuePair* left, Std.KeyValuePair* right) =>
-            new string(left->Chars) == new string(right->Chars);
+        /// <summary>Compares the characters' codes in order, as a wide string's operator &lt; does.</summary>
+        public static bool StringLess(Std.KeyValuePair* left, Std.KeyValuePair* right) =>
+            string.CompareOrdinal(new string(left->Chars), new string(right->Chars)) < 0;
 
         public static void StringRelease(Std.KeyValuePair* s)
         {
