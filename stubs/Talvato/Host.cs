@@ -16,7 +16,7 @@ namespace Talvato
         /// one delete frees both.
         /// </summary>
         public static AcEntityNode* CreateEntityNode(int id, int userId, string name, AMath.ColourValue faceColour,
-            AMath.ColourValue edgeColour, double edgeWidth, AMath.Vector3 position, AMath.Vector3 rotation)
+            AMath.ColourValue edgeColour, double edgeWidth, AMath.Vector3 scale, AMath.Vector3 rotation)
         {
             AcEntityNode* node = (AcEntityNode*)NativeModule.@new((uint)(sizeof(AcEntityNode) + (name.Length + 1) * sizeof(char)));
             node->Id = id;
@@ -24,7 +24,7 @@ namespace Talvato
             node->Name.Chars = (char*)(node + 1);
             name.AsSpan().CopyTo(new Span<char>(node->Name.Chars, name.Length));
             node->Style = new ARenderStyle { Colour = faceColour, Background = edgeColour, Width = edgeWidth };
-            node->Position = position;
+            node->Scale = scale;
             node->Rotation = rotation;
             return node;
         }

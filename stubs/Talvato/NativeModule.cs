@@ -65,7 +65,7 @@ namespace Talvato
 
         public static double GetStyleWidth(ARenderStyle* style) => style->Width;
 
-        public static AMath.Vector3* GetItemPosition(ARenderItem* item) => &((AcEntityNode*)item)->Position;
+        public static AMath.Vector3* GetItemPosition(ARenderItem* item) => &((AcEntityNode*)item)->Scale;
 
         public static AMath.Vector3* GetItemRotation(ARenderItem* item) => &((AcEntityNode*)item)->Rotation;
 

@@ -28,7 +28,7 @@ namespace Talvato
         public int Id, UserId;
         public Std.KeyValuePair Name;
         public ARenderStyle Style;
-        public AMath.Vector3 Position, Rotation;
+        public AMath.Vector3 Scale, Rotation;
     }
 
     /// <summary>A growable array of ids in native memory.</summary>
