@@ -533,8 +533,8 @@ namespace PellaRel.Presentation
 		}
 
 		/// <summary>
-		/// Returns the document's own list, not a copy. Adding to or removing from it skips the
-		/// engine calls made by AddEntityNode and RemoveEntityNode.
+		/// Returns the document's own list, not a copy. Removing from it skips the engine call
+		/// made by RemoveEntityNode.
 		/// </summary>
 		public global::System.Collections.Generic.List<EntityNode> GetAllEntityNodes()
 		{
