@@ -1,7 +1,8 @@
 // Stand-in for the C++ runtime the parts were compiled against (the standard containers, strings
-// and streams, boost's counted pointers): not the real library. Only Module1.2.cs's container code
-// calls these; each has the plain body that its callers imply, on the layout that code uses: an
-// iterator's first word holds its container and its element pointer sits at offset 4.
+// and streams, boost's counted pointers): not the real library. Only the container code of
+// Module1.Containers.cs calls these; each has the plain body that its callers imply, on the layout
+// that code uses: an iterator's first word holds its container and its element pointer sits at
+// offset 4.
 using System;
 
 namespace Talvato
