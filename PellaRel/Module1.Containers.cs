@@ -86,7 +86,7 @@ internal partial class Module1
     }
 
     // Helper to convert a C++ string to a .NET string.
-    internal unsafe static string MarshalString(Std.KeyValuePair* str)
+    internal unsafe static string MarshalString(Std.WideString* str)
     {
         // Constructing a managed string copies the characters, so the returned string does not
         // depend on the native buffer afterwards.
@@ -99,7 +99,7 @@ internal partial class Module1
     /// The iterator therefore lands on the first element, or back on the head when the list is
     /// empty.
     /// </summary>
-    internal unsafe static Std.ListContainer.ListIterator* MoveIteratorToFirst(Std.ListContainer* p, Std.ListContainer.ListIterator* r)
+    internal unsafe static Std.ListContainer.ListIterator* GetListBeginIterator(Std.ListContainer* p, Std.ListContainer.ListIterator* r)
     {
         InitializeListIterator(r, *NodeToLinkPointer(*(Std.ListNodeBase._Node**)((nint)p + 20)), p);
         Std.ListContainer.ListIterator* s = r;
@@ -110,7 +110,7 @@ internal partial class Module1
     /// Positions the iterator on the head sentinel itself, which is the one-past-the-end position,
     /// not the last element.
     /// </summary>
-    internal unsafe static Std.ListContainer.ListIterator* MoveIteratorToLast(Std.ListContainer* p, Std.ListContainer.ListIterator* r)
+    internal unsafe static Std.ListContainer.ListIterator* GetListEndIterator(Std.ListContainer* p, Std.ListContainer.ListIterator* r)
     {
         InitializeListIterator(r, *(Std.ListNodeBase._Node**)((nint)p + 20), p);
         Std.ListContainer.ListIterator* s = r;
@@ -122,7 +122,7 @@ internal partial class Module1
     /// _invalid_parameter_noinfo: the first for an iterator that is not valid, the second for one
     /// sitting on the head node, which holds no element.
     /// </summary>
-    internal unsafe static Talvato.AcEntityNode** GetNodeLinkPointer(Std.ListContainer.ListIterator* p)
+    internal unsafe static Talvato.AcEntityNode** GetIteratorValuePointer(Std.ListContainer.ListIterator* p)
     {
         if (!IsIteratorValid((Std._Iterator_base_aux*)p))
         {
@@ -141,7 +141,7 @@ internal partial class Module1
     /// <summary>
     /// Moves the iterator one node forward in place by following the next link at node offset 0,
     /// then returns it. Advancing from the end position is rejected by the same two checks as in
-    /// GetNodeLinkPointer.
+    /// GetIteratorValuePointer.
     /// </summary>
     internal unsafe static Std.ListContainer.ListIterator* AdvanceIterator(Std.ListContainer.ListIterator* p)
     {
@@ -175,52 +175,52 @@ internal partial class Module1
     /// <summary>
     /// This and the other Identity methods return their argument unchanged and do no work.
     /// </summary>
-    internal unsafe static boost.TagA* IdentityGx(boost.TagA* p)
+    internal unsafe static boost.TagA* IdentityTagA(boost.TagA* p)
     {
         return p;
     }
 
-    internal unsafe static boost.TagB* IdentityGy(boost.TagB* p)
+    internal unsafe static boost.TagB* IdentityTagB(boost.TagB* p)
     {
         return p;
     }
 
-    internal unsafe static boost.TagC* IdentityGz(boost.TagC* p)
+    internal unsafe static boost.TagC* IdentityTagC(boost.TagC* p)
     {
         return p;
     }
 
-    internal unsafe static boost.TagD* IdentityBoostHa(boost.TagD* p)
+    internal unsafe static boost.TagD* IdentityTagD(boost.TagD* p)
     {
         return p;
     }
 
-    internal unsafe static boost.TagE* IdentityHb(boost.TagE* p)
+    internal unsafe static boost.TagE* IdentityTagE(boost.TagE* p)
     {
         return p;
     }
 
-    internal unsafe static boost.TagF* IdentityHc(boost.TagF* p)
+    internal unsafe static boost.TagF* IdentityTagF(boost.TagF* p)
     {
         return p;
     }
 
-    internal unsafe static boost.TagG* IdentityHd(boost.TagG* p)
+    internal unsafe static boost.TagG* IdentityTagG(boost.TagG* p)
     {
         return p;
     }
 
-    internal unsafe static boost.TagH* IdentityHe(boost.TagH* p)
+    internal unsafe static boost.TagH* IdentityTagH(boost.TagH* p)
     {
         return p;
     }
 
-    internal unsafe static boost.TagI* IdentityHf(boost.TagI* p)
+    internal unsafe static boost.TagI* IdentityTagI(boost.TagI* p)
     {
         return p;
     }
 
-    internal unsafe static void DestroyStdHm(Std.VectorOwner* p)
+    internal unsafe static void DestroyVectorOwner(Std.VectorOwner* p)
     {
         DestroyVectorStorage((Std.VectorStorage*)p);
     }
@@ -337,7 +337,7 @@ internal partial class Module1
             }
             else
             {
-                *(boost.SharedPtrBlock**)((nint)p + 12) = AllocateVectorBlock((Std.NativeHandleA*)((nint)p + 8), _Capacity);
+                *(boost.SharedPtrBlock**)((nint)p + 12) = AllocateVectorBlock((Std.VectorAllocator*)((nint)p + 8), _Capacity);
                 *(int*)((nint)p + 16) = *(int*)((nint)p + 12);
                 *(int*)((nint)p + 20) = *(int*)((nint)p + 12) + (int)_Capacity * 8;
             }
@@ -356,7 +356,7 @@ internal partial class Module1
         if (*(int*)((nint)p + 12) != 0)
         {
             DestroyVectorRange(p, *(boost.SharedPtrBlock**)((nint)p + 12), *(boost.SharedPtrBlock**)((nint)p + 16));
-            DeallocateBlock((Std.NativeHandleA*)((nint)p + 8), *(boost.SharedPtrBlock**)((nint)p + 12), (uint)((*(int*)((nint)p + 20) - *(int*)((nint)p + 12)) >> 3));
+            DeallocateBlock((Std.VectorAllocator*)((nint)p + 8), *(boost.SharedPtrBlock**)((nint)p + 12), (uint)((*(int*)((nint)p + 20) - *(int*)((nint)p + 12)) >> 3));
         }
         *(int*)((nint)p + 12) = 0;
         *(int*)((nint)p + 16) = 0;
@@ -367,7 +367,7 @@ internal partial class Module1
     /// Copies nothing from r and returns p.
     /// </summary>
     [System.Runtime.CompilerServices.SpecialName]
-    internal unsafe static Std.NativeHandleA* AssignAllocator(Std.NativeHandleA* p, Std.NativeHandleA* r)
+    internal unsafe static Std.VectorAllocator* AssignAllocator(Std.VectorAllocator* p, Std.VectorAllocator* r)
     {
         return p;
     }
@@ -394,13 +394,13 @@ internal partial class Module1
     /// </summary>
     internal unsafe static uint VectorCapacity(Std.VectorContainer* p)
     {
-        uint r = MaxVectorCount((Std.NativeHandleA*)((nint)p + 8));
+        uint r = MaxVectorCount((Std.VectorAllocator*)((nint)p + 8));
         return r;
     }
 
     internal unsafe static void DestroyVectorRange(Std.VectorContainer* p, boost.SharedPtrBlock* _First, boost.SharedPtrBlock* _Last)
     {
-        DestroyPointerRange(_First, _Last, (Std.NativeHandleA*)((nint)p + 8), NonscalarIteratorTag(&_First, &_Last));
+        DestroyPointerRange(_First, _Last, (Std.VectorAllocator*)((nint)p + 8), NonscalarIteratorTag(&_First, &_Last));
     }
 
     /// <summary>
@@ -410,12 +410,12 @@ internal partial class Module1
     {
     }
 
-    internal unsafe static void DeallocateBlock(Std.NativeHandleA* p, boost.SharedPtrBlock* _Ptr, uint count)
+    internal unsafe static void DeallocateBlock(Std.VectorAllocator* p, boost.SharedPtrBlock* _Ptr, uint count)
     {
         delete((void*)_Ptr);
     }
 
-    internal unsafe static boost.SharedPtrBlock* AllocateVectorBlock(Std.NativeHandleA* p, uint _Count)
+    internal unsafe static boost.SharedPtrBlock* AllocateVectorBlock(Std.VectorAllocator* p, uint _Count)
     {
         boost.SharedPtrBlock* r = AllocateSharedPtrArray(_Count, (boost.SharedPtrBlock*)null);
         return r;
@@ -462,7 +462,7 @@ internal partial class Module1
     /// The ternary keeps the result at least 1. Since the constant is positive, the constant is
     /// always returned, and p is not read.
     /// </summary>
-    internal unsafe static uint MaxVectorCount(Std.NativeHandleA* p)
+    internal unsafe static uint MaxVectorCount(Std.VectorAllocator* p)
     {
         uint r = 536870911u;
         uint s = 0u < r ? r : 1u;
@@ -478,11 +478,11 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Reports Double through GetDefaultAdValueKind; the instance is not read.
+    /// Reports Double through GetDoubleAdValueKind; the instance is not read.
     /// </summary>
     internal unsafe static Talvato.AdValue.AdValueType GetAdValueKindDouble(Talvato.AdDoubleValue* p)
     {
-        Talvato.AdValue.AdValueType r = GetDefaultAdValueKind();
+        Talvato.AdValue.AdValueType r = GetDoubleAdValueKind();
         return r;
     }
 
@@ -492,44 +492,44 @@ internal partial class Module1
     /// </summary>
     internal unsafe static Std.InputArchive* WriteDoubleValue(Talvato.AdDoubleValue* p, Std.InputArchive* @is)
     {
-        MapInsertDouble(@is, (double*)((nint)p + 8));
+        ReadArchiveDouble(@is, (double*)((nint)p + 8));
         Std.InputArchive* r = @is;
         return r;
     }
 
     /// <summary>
-    /// Passes the stored double by value to ListAppendDouble and returns the output archive.
+    /// Passes the stored double by value to WriteArchiveDouble and returns the output archive.
     /// </summary>
     internal unsafe static Std.OutputArchive* ReadDoubleValue(Talvato.AdDoubleValue* p, Std.OutputArchive* os)
     {
-        ListAppendDouble(os, *(double*)((nint)p + 8));
+        WriteArchiveDouble(os, *(double*)((nint)p + 8));
         Std.OutputArchive* r = os;
         return r;
     }
 
     /// <summary>
-    /// Reports Integer through GetAltAdValueKind; the instance is not read.
+    /// Reports Integer through GetIntegerAdValueKind; the instance is not read.
     /// </summary>
     internal unsafe static Talvato.AdValue.AdValueType GetIntValueType(Talvato.AdIntValue* p)
     {
-        Talvato.AdValue.AdValueType r = GetAltAdValueKind();
+        Talvato.AdValue.AdValueType r = GetIntegerAdValueKind();
         return r;
     }
 
     /// <summary>
     /// The integer sits at offset 4, unlike the double at offset 8. Its address is handed to
-    /// MapInsertInt.
+    /// ReadArchiveInt.
     /// </summary>
     internal unsafe static Std.InputArchive* WriteIntValue(Talvato.AdIntValue* p, Std.InputArchive* @is)
     {
-        MapInsertInt(@is, (int*)((nint)p + 4));
+        ReadArchiveInt(@is, (int*)((nint)p + 4));
         Std.InputArchive* r = @is;
         return r;
     }
 
     internal unsafe static Std.OutputArchive* ReadIntValue(Talvato.AdIntValue* p, Std.OutputArchive* os)
     {
-        ListAppendInt(os, *(int*)((nint)p + 4));
+        WriteArchiveInt(os, *(int*)((nint)p + 4));
         Std.OutputArchive* r = os;
         return r;
     }
@@ -546,14 +546,14 @@ internal partial class Module1
     /// </summary>
     internal unsafe static Std.InputArchive* WriteStringValue(Talvato.AdStringValue* p, Std.InputArchive* @is)
     {
-        MapInsertString(@is, (Std.KeyValuePair*)((nint)p + 4));
+        ReadArchiveString(@is, (Std.WideString*)((nint)p + 4));
         Std.InputArchive* r = @is;
         return r;
     }
 
     internal unsafe static Std.OutputArchive* ReadStringValue(Talvato.AdStringValue* p, Std.OutputArchive* os)
     {
-        ListAppendString(os, (Std.KeyValuePair*)((nint)p + 4));
+        WriteArchiveString(os, (Std.WideString*)((nint)p + 4));
         Std.OutputArchive* r = os;
         return r;
     }
@@ -562,13 +562,13 @@ internal partial class Module1
     /// Copies the range from _First to _Last into raw storage at _Ptr through
     /// UninitializedCopyRange, using the vector's allocator, and returns that call's result.
     /// </summary>
-    internal unsafe static boost.SharedPtrBlock* AllocateRangeBlock(Std.VectorContainer* p, Std.VectorIterator _First, Std.VectorIterator _Last, boost.SharedPtrBlock* _Ptr)
+    internal unsafe static boost.SharedPtrBlock* CopyVectorRange(Std.VectorContainer* p, Std.VectorIterator _First, Std.VectorIterator _Last, boost.SharedPtrBlock* _Ptr)
     {
-        boost.SharedPtrBlock* r = UninitializedCopyRange(_First, _Last, _Ptr, (Std.NativeHandleA*)((nint)p + 8));
+        boost.SharedPtrBlock* r = UninitializedCopyRange(_First, _Last, _Ptr, (Std.VectorAllocator*)((nint)p + 8));
         return r;
     }
 
-    internal unsafe static Std.GenericAllocator* IdentityEi(Std.GenericAllocator* p, Std.NativeHandleA* r)
+    internal unsafe static Std.GenericAllocator* IdentityGenericAllocator(Std.GenericAllocator* p, Std.VectorAllocator* r)
     {
         return p;
     }
@@ -618,18 +618,18 @@ internal partial class Module1
     /// Passes the stored text at offset 4 and value to StringAppend, which decides what happens to
     /// the previous text.
     /// </summary>
-    internal unsafe static void SetStringValue(Talvato.AdStringValue* p, Std.KeyValuePair* value)
+    internal unsafe static void SetStringValue(Talvato.AdStringValue* p, Std.WideString* value)
     {
-        StringAppend((Std.KeyValuePair*)((nint)p + 4), value);
+        StringAppend((Std.WideString*)((nint)p + 4), value);
     }
 
-    internal unsafe static Std.KeyValuePair* GetStringValuePointer(Talvato.AdStringValue* p)
+    internal unsafe static Std.WideString* GetStringValuePointer(Talvato.AdStringValue* p)
     {
-        Std.KeyValuePair* r = (Std.KeyValuePair*)((nint)p + 4);
+        Std.WideString* r = (Std.WideString*)((nint)p + 4);
         return r;
     }
 
-    internal static Talvato.AdValue.AdValueType GetDefaultAdValueKind()
+    internal static Talvato.AdValue.AdValueType GetDoubleAdValueKind()
     {
         Talvato.AdValue.AdValueType p = Talvato.AdValue.AdValueType.Double;
         return p;
@@ -672,7 +672,7 @@ internal partial class Module1
         return r;
     }
 
-    internal static Talvato.AdValue.AdValueType GetAltAdValueKind()
+    internal static Talvato.AdValue.AdValueType GetIntegerAdValueKind()
     {
         Talvato.AdValue.AdValueType p = Talvato.AdValue.AdValueType.Integer;
         return p;
@@ -715,7 +715,7 @@ internal partial class Module1
     /// Destroys each element from _First up to _Last, stepping 8 bytes at a time; equal pointers do
     /// nothing. _Last must be reachable from _First in 8-byte steps, or the loop never meets it.
     /// </summary>
-    internal unsafe static void DestroyPointerRange(boost.SharedPtrBlock* _First, boost.SharedPtrBlock* _Last, Std.NativeHandleA* _Al, Std._Nonscalar_ptr_iterator_tag tag)
+    internal unsafe static void DestroyPointerRange(boost.SharedPtrBlock* _First, boost.SharedPtrBlock* _Last, Std.VectorAllocator* _Al, Std._Nonscalar_ptr_iterator_tag tag)
     {
         while (_First != _Last)
         {
@@ -724,7 +724,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void ConstructElement(Std.NativeHandleA* p, boost.SharedPtrBlock* _Ptr, boost.SharedPtrBlock* _Val)
+    internal unsafe static void ConstructElement(Std.VectorAllocator* p, boost.SharedPtrBlock* _Ptr, boost.SharedPtrBlock* _Val)
     {
         ConstructSharedPtrBlock(_Ptr, _Val);
     }
@@ -733,7 +733,7 @@ internal partial class Module1
     /// Calls DestroyBlock, which drops the count without freeing memory. The storage is freed as a
     /// whole by DeallocateBlock in ClearVectorStorage.
     /// </summary>
-    internal unsafe static void DestroyElement(Std.NativeHandleA* p, boost.SharedPtrBlock* _Ptr)
+    internal unsafe static void DestroyElement(Std.VectorAllocator* p, boost.SharedPtrBlock* _Ptr)
     {
         DestroyBlock(_Ptr);
     }
@@ -826,39 +826,39 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Const-iterator twin of MoveIteratorToFirst: it starts on the head's next link, the first
+    /// Const-iterator twin of GetListBeginIterator: it starts on the head's next link, the first
     /// element.
     /// </summary>
-    internal unsafe static Std.ListContainer.ConstListIterator* MoveReverseIteratorToFirst(Std.ListContainer* p, Std.ListContainer.ConstListIterator* r)
+    internal unsafe static Std.ListContainer.ConstListIterator* GetListConstBeginIterator(Std.ListContainer* p, Std.ListContainer.ConstListIterator* r)
     {
         InitializeConstListIterator(r, *NodeToLinkPointer(*(Std.ListNodeBase._Node**)((nint)p + 20)), p);
         return r;
     }
 
     /// <summary>
-    /// Const-iterator twin of MoveIteratorToLast: it sits on the head, the end position.
+    /// Const-iterator twin of GetListEndIterator: it sits on the head, the end position.
     /// </summary>
-    internal unsafe static Std.ListContainer.ConstListIterator* MoveReverseIteratorToLast(Std.ListContainer* p, Std.ListContainer.ConstListIterator* r)
+    internal unsafe static Std.ListContainer.ConstListIterator* GetListConstEndIterator(Std.ListContainer* p, Std.ListContainer.ConstListIterator* r)
     {
         InitializeConstListIterator(r, *(Std.ListNodeBase._Node**)((nint)p + 20), p);
         return r;
     }
 
     /// <summary>
-    /// Walks the base chain ReleaseLyBase, then ReleaseHsBase, down to ReleaseListAllocBase; each
-    /// step only reinterprets the pointer.
+    /// Walks the base chain ReleaseListValueBase, then ReleaseListNodeBase, down to
+    /// ReleaseListAllocBase; each step only reinterprets the pointer.
     /// </summary>
     internal unsafe static void DisposeListBase(Std.ListOwner* p)
     {
-        ReleaseLyBase((Std.ListValueBase*)p);
+        ReleaseListValueBase((Std.ListValueBase*)p);
     }
 
-    internal unsafe static void ReleaseLyBase(Std.ListValueBase* _Al)
+    internal unsafe static void ReleaseListValueBase(Std.ListValueBase* _Al)
     {
-        ReleaseHsBase((Std.ListNodeBase*)_Al);
+        ReleaseListNodeBase((Std.ListNodeBase*)_Al);
     }
 
-    internal unsafe static void ReleaseHsBase(Std.ListNodeBase* _Al)
+    internal unsafe static void ReleaseListNodeBase(Std.ListNodeBase* _Al)
     {
         ReleaseListAllocBase((Std.ListAllocBase*)_Al);
     }
@@ -877,13 +877,13 @@ internal partial class Module1
         *(int*)((nint)p + 20) = 0;
     }
 
-    internal unsafe static Std.NativeHandleB* IdentityLs(Std.NativeHandleB* p)
+    internal unsafe static Std.ListAllocator* IdentityListAllocator(Std.ListAllocator* p)
     {
         return p;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal unsafe static Std.NativeHandleB* AssignLs(Std.NativeHandleB* p, Std.NativeHandleB* r)
+    internal unsafe static Std.ListAllocator* AssignListAllocator(Std.ListAllocator* p, Std.ListAllocator* r)
     {
         return p;
     }
@@ -957,7 +957,7 @@ internal partial class Module1
         ReleaseMapNode(_Ptr);
     }
 
-    internal unsafe static Std.ListNodePtrAllocator* IdentityMc(Std.ListNodePtrAllocator* p, Std.NativeHandleB* r)
+    internal unsafe static Std.ListNodePtrAllocator* IdentityListNodePtrAllocator(Std.ListNodePtrAllocator* p, Std.ListAllocator* r)
     {
         return p;
     }
@@ -979,7 +979,7 @@ internal partial class Module1
     {
     }
 
-    internal unsafe static Std.ListNodeAllocator* IdentityMapBase(Std.ListNodeAllocator* p, Std.NativeHandleB* r)
+    internal unsafe static Std.ListNodeAllocator* IdentityListNodeAllocator(Std.ListNodeAllocator* p, Std.ListAllocator* r)
     {
         return p;
     }
@@ -991,7 +991,7 @@ internal partial class Module1
     {
     }
 
-    internal unsafe static Std.GenericAllocator* IdentityMapLinks(Std.GenericAllocator* p, Std.NativeHandleB* r)
+    internal unsafe static Std.GenericAllocator* IdentityGenericAllocator(Std.GenericAllocator* p, Std.ListAllocator* r)
     {
         return p;
     }
@@ -1033,7 +1033,7 @@ internal partial class Module1
     /// Map layout: key comparer at offset 8, header node at 24, element count at 28. This iterator
     /// is built on the header, which is the end position.
     /// </summary>
-    internal unsafe static Std.MapContainer.iterator* GetMapIterator(Std.MapContainer* p, Std.MapContainer.iterator* r)
+    internal unsafe static Std.MapContainer.iterator* GetMapEndIterator(Std.MapContainer* p, Std.MapContainer.iterator* r)
     {
         InitializeMapIterator(r, *(Std.MapTreeValue._Node**)((nint)p + 24), p);
         return r;
@@ -1053,7 +1053,7 @@ internal partial class Module1
     /// iterators point to different nodes.
     /// </summary>
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal unsafe static bool AreConstMapIteratorsEqual(Std.MapContainer.const_iterator* p, Std.MapContainer.const_iterator* _Right)
+    internal unsafe static bool AreConstMapIteratorsNotEqual(Std.MapContainer.const_iterator* p, Std.MapContainer.const_iterator* _Right)
     {
         return !AreConstMapIteratorsEqualChecked(p, _Right);
     }
@@ -1064,16 +1064,16 @@ internal partial class Module1
     /// </summary>
     internal unsafe static void DestroyMapValue(Std.MapValue* p)
     {
-        StringRelease((Std.KeyValuePair*)p);
+        StringRelease((Std.WideString*)p);
     }
 
     /// <summary>
-    /// Walks ReleaseOyBase, then ReleaseOzBase, then ReleasePaBase, down to ReleaseTreeAllocCore;
-    /// each step only reinterprets the pointer.
+    /// Walks ReleaseMapTreeNodeBase, then ReleaseMapTreeValue, then ReleaseMapTreeAllocBase, down
+    /// to ReleaseTreeAllocCore; each step only reinterprets the pointer.
     /// </summary>
     internal unsafe static void DisposeMapBase(Std.MapTreeBase* p)
     {
-        ReleaseOyBase((Std.MapTreeNodeBase*)p);
+        ReleaseMapTreeNodeBase((Std.MapTreeNodeBase*)p);
     }
 
     internal unsafe static void DisposeMapNodeHolder(Std.MapNodeHolderBase* p)
@@ -1081,17 +1081,17 @@ internal partial class Module1
         ReleaseNodeHolderAlloc((Std.MapNodeHolderAlloc*)p);
     }
 
-    internal unsafe static void ReleaseOyBase(Std.MapTreeNodeBase* p)
+    internal unsafe static void ReleaseMapTreeNodeBase(Std.MapTreeNodeBase* p)
     {
-        ReleaseOzBase((Std.MapTreeValue*)p);
+        ReleaseMapTreeValue((Std.MapTreeValue*)p);
     }
 
-    internal unsafe static void ReleaseOzBase(Std.MapTreeValue* p)
+    internal unsafe static void ReleaseMapTreeValue(Std.MapTreeValue* p)
     {
-        ReleasePaBase((Std.MapTreeAllocBase*)p);
+        ReleaseMapTreeAllocBase((Std.MapTreeAllocBase*)p);
     }
 
-    internal unsafe static void ReleasePaBase(Std.MapTreeAllocBase* p)
+    internal unsafe static void ReleaseMapTreeAllocBase(Std.MapTreeAllocBase* p)
     {
         ReleaseTreeAllocCore((Std.MapTreeAllocCore*)p);
     }
@@ -1100,7 +1100,7 @@ internal partial class Module1
     /// The comparer p is not consulted; the two keys are compared with StringLess.
     /// </summary>
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal unsafe static bool IsKeyLess(Std.KeyComparer* p, Std.KeyValuePair* _Left, Std.KeyValuePair* _Right)
+    internal unsafe static bool IsKeyLess(Std.KeyComparer* p, Std.WideString* _Left, Std.WideString* _Right)
     {
         bool r = StringLess(_Left, _Right);
         return r;
@@ -1119,7 +1119,7 @@ internal partial class Module1
     /// <summary>
     /// A node's value sits at offset 12, and the key is at the start of that value.
     /// </summary>
-    internal unsafe static Std.KeyValuePair* GetNodeKeyValue(Std.MapTreeValue._Node* _Pnode)
+    internal unsafe static Std.WideString* GetNodeKeyValue(Std.MapTreeValue._Node* _Pnode)
     {
         return GetKeyValueFromMapValue(GetMapNodeValuePointer(_Pnode));
     }
@@ -1128,14 +1128,14 @@ internal partial class Module1
     /// Builds an iterator on the node FindLowerBoundNode returns. That node is the header, the end
     /// position, when the walk records no node.
     /// </summary>
-    internal unsafe static Std.MapContainer.iterator* FindMapIterator(Std.MapContainer* p, Std.MapContainer.iterator* r, Std.KeyValuePair* _Keyval)
+    internal unsafe static Std.MapContainer.iterator* FindMapIterator(Std.MapContainer* p, Std.MapContainer.iterator* r, Std.WideString* _Keyval)
     {
         InitializeMapIterator(r, FindLowerBoundNode(p, _Keyval), p);
         Std.MapContainer.iterator* s = r;
         return s;
     }
 
-    internal unsafe static Std.NativeHandleE* IdentityPc(Std.NativeHandleE* p)
+    internal unsafe static Std.NativeHandleE* IdentityNativeHandleE(Std.NativeHandleE* p)
     {
         return p;
     }
@@ -1250,7 +1250,7 @@ internal partial class Module1
             }
             else
             {
-                *(AMath.Vector3**)((nint)p + 12) = AllocateVectorBuffer((Std.NativeHandleD*)((nint)p + 8), _Capacity);
+                *(AMath.Vector3**)((nint)p + 12) = AllocateVectorBuffer((Std.DequeAllocator*)((nint)p + 8), _Capacity);
                 *(int*)((nint)p + 16) = *(int*)((nint)p + 12);
 
                 *(int*)((nint)p + 20) = *(int*)((nint)p + 12) + (int)_Capacity * 24;
@@ -1269,7 +1269,7 @@ internal partial class Module1
             // Only the used range from first to used end is destroyed. The buffer is freed with
             // the count of the whole storage span, (storage end - first) / 24.
             DestroyVectorRange(p, *(AMath.Vector3**)((nint)p + 12), *(AMath.Vector3**)((nint)p + 16));
-            FreeVectorBuffer((Std.NativeHandleD*)((nint)p + 8), *(AMath.Vector3**)((nint)p + 12), (uint)((*(int*)((nint)p + 20) - *(int*)((nint)p + 12)) / 24));
+            FreeVectorBuffer((Std.DequeAllocator*)((nint)p + 8), *(AMath.Vector3**)((nint)p + 12), (uint)((*(int*)((nint)p + 20) - *(int*)((nint)p + 12)) / 24));
         }
 
         *(int*)((nint)p + 12) = 0;
@@ -1281,20 +1281,20 @@ internal partial class Module1
     /// Fills _Count copies of *_Val starting at _Ptr and returns the address just past them, _Count
     /// * 24 bytes further on. For example, 3 vectors advance 72 bytes.
     /// </summary>
-    internal unsafe static AMath.Vector3* DequeRangeEnd(Std.DequeContainer* p, AMath.Vector3* _Ptr, uint _Count, AMath.Vector3* _Val)
+    internal unsafe static AMath.Vector3* FillDequeRange(Std.DequeContainer* p, AMath.Vector3* _Ptr, uint _Count, AMath.Vector3* _Val)
     {
-        UninitializedFillVectors(_Ptr, _Count, _Val, (Std.NativeHandleD*)((nint)p + 8));
+        UninitializedFillVectors(_Ptr, _Count, _Val, (Std.DequeAllocator*)((nint)p + 8));
         AMath.Vector3* r = (AMath.Vector3*)((nint)_Ptr + (int)(_Count * 24u));
         return r;
     }
 
-    internal unsafe static Std.NativeHandleD* IdentityOu(Std.NativeHandleD* p)
+    internal unsafe static Std.DequeAllocator* IdentityDequeAllocator(Std.DequeAllocator* p)
     {
         return p;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal unsafe static Std.NativeHandleD* AssignOu(Std.NativeHandleD* p, Std.NativeHandleD* r)
+    internal unsafe static Std.DequeAllocator* AssignDequeAllocator(Std.DequeAllocator* p, Std.DequeAllocator* r)
     {
         return p;
     }
@@ -1370,7 +1370,7 @@ internal partial class Module1
         *(int*)((nint)p + 28) = 0;
     }
 
-    internal unsafe static Std.MapTreeValue._Node* FindLowerBoundNode(Std.MapContainer* p, Std.KeyValuePair* _Keyval)
+    internal unsafe static Std.MapTreeValue._Node* FindLowerBoundNode(Std.MapContainer* p, Std.WideString* _Keyval)
     {
         // find leftmost node not less than _Keyval
         Std.MapTreeValue._Node* _Pnode = *RootLinkSlot(p);
@@ -1410,14 +1410,14 @@ internal partial class Module1
     /// <summary>
     /// The key is the first member of the value, so the same address serves for both.
     /// </summary>
-    internal unsafe static Std.KeyValuePair* GetKeyValueFromMapValue(Std.MapValue* _Val)
+    internal unsafe static Std.WideString* GetKeyValueFromMapValue(Std.MapValue* _Val)
     {
-        Std.KeyValuePair* p = (Std.KeyValuePair*)_Val;
+        Std.WideString* p = (Std.WideString*)_Val;
         return p;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal unsafe static Std.NativeHandleE* AssignPc(Std.NativeHandleE* p, Std.NativeHandleE* r)
+    internal unsafe static Std.NativeHandleE* AssignNativeHandleE(Std.NativeHandleE* p, Std.NativeHandleE* r)
     {
         return p;
     }

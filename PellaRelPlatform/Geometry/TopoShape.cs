@@ -27,7 +27,7 @@ namespace PellaRel.Platform.Geometry
             return (m_pImpl);
         }
 
-        unsafe private void Call_ATopoShape_destructor_3()
+        unsafe private void Call_ATopoShape_finalizer()
         {
             Release();
         }
@@ -42,7 +42,7 @@ namespace PellaRel.Platform.Geometry
                 Call_ATopoShape_destructor();
                 return;
             }
-            Call_ATopoShape_destructor_3();
+            Call_ATopoShape_finalizer();
         }
 
         #region IDisposable interface

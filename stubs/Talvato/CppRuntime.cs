@@ -50,12 +50,12 @@ namespace Talvato
         public static boost.SharedPtrBlock* AllocateSharedPtrArray(uint count, boost.SharedPtrBlock* hint) =>
             (boost.SharedPtrBlock*)@new(count * 8u);
 
-        public static AMath.Vector3* AllocateVectorBuffer(Std.NativeHandleD* allocator, uint count) =>
+        public static AMath.Vector3* AllocateVectorBuffer(Std.DequeAllocator* allocator, uint count) =>
             (AMath.Vector3*)@new(count * 24u);
 
-        public static void FreeVectorBuffer(Std.NativeHandleD* allocator, AMath.Vector3* p, uint count) => delete(p);
+        public static void FreeVectorBuffer(Std.DequeAllocator* allocator, AMath.Vector3* p, uint count) => delete(p);
 
-        public static void UninitializedFillVectors(AMath.Vector3* p, uint count, AMath.Vector3* value, Std.NativeHandleD* allocator)
+        public static void UninitializedFillVectors(AMath.Vector3* p, uint count, AMath.Vector3* value, Std.DequeAllocator* allocator)
         {
             for (uint i = 0; i < count; i++)
             {
@@ -65,7 +65,7 @@ namespace Talvato
 
         /// <summary>Copies the elements from first up to last to dest; returns the end of the copy.</summary>
         public static boost.SharedPtrBlock* UninitializedCopyRange(Std.VectorIterator first, Std.VectorIterator last,
-            boost.SharedPtrBlock* dest, Std.NativeHandleA* allocator)
+            boost.SharedPtrBlock* dest, Std.VectorAllocator* allocator)
         {
             for (boost.SharedPtrBlock* p = first.Ptr; p != last.Ptr; p = (boost.SharedPtrBlock*)((nint)p + 8))
             {
@@ -118,22 +118,22 @@ namespace Talvato
         public static void ReleaseNodeLinkPointer(Std.MapTreeValue._Node** p) { }
 
         // Wide strings: null-terminated characters from @new, or null when empty.
-        public static char* GetStringChars(Std.KeyValuePair* s) => s->Chars;
+        public static char* GetStringChars(Std.WideString* s) => s->Chars;
 
         /// <summary>Compares the characters' codes in order, as a wide string's operator &lt; does.</summary>
-        public static bool StringLess(Std.KeyValuePair* left, Std.KeyValuePair* right) =>
+        public static bool StringLess(Std.WideString* left, Std.WideString* right) =>
             string.CompareOrdinal(new string(left->Chars), new string(right->Chars)) < 0;
 
-        public static void StringRelease(Std.KeyValuePair* s)
+        public static void StringRelease(Std.WideString* s)
         {
             delete(s->Chars);
             s->Chars = null;
         }
 
-        public static void StringAppend(Std.KeyValuePair* s, Std.KeyValuePair* value) =>
+        public static void StringAppend(Std.WideString* s, Std.WideString* value) =>
             SetString(s, new string(s->Chars) + new string(value->Chars));
 
-        private static void SetString(Std.KeyValuePair* s, string text)
+        private static void SetString(Std.WideString* s, string text)
         {
             char* chars = (char*)@new((uint)((text.Length + 1) * sizeof(char)));
             text.AsSpan().CopyTo(new Span<char>(chars, text.Length));
@@ -142,22 +142,22 @@ namespace Talvato
         }
 
         // Streams: a string is its length, then its characters.
-        public static void MapInsertDouble(Std.InputArchive* @is, double* value) => *value = Read<double>(@is);
+        public static void ReadArchiveDouble(Std.InputArchive* @is, double* value) => *value = Read<double>(@is);
 
-        public static void MapInsertInt(Std.InputArchive* @is, int* value) => *value = Read<int>(@is);
+        public static void ReadArchiveInt(Std.InputArchive* @is, int* value) => *value = Read<int>(@is);
 
-        public static void MapInsertString(Std.InputArchive* @is, Std.KeyValuePair* value)
+        public static void ReadArchiveString(Std.InputArchive* @is, Std.WideString* value)
         {
             int length = Read<int>(@is);
             SetString(value, new string((char*)(@is->Data + @is->Position), 0, length));
             @is->Position += length * sizeof(char);
         }
 
-        public static void ListAppendDouble(Std.OutputArchive* os, double value) => Write(os, value);
+        public static void WriteArchiveDouble(Std.OutputArchive* os, double value) => Write(os, value);
 
-        public static void ListAppendInt(Std.OutputArchive* os, int value) => Write(os, value);
+        public static void WriteArchiveInt(Std.OutputArchive* os, int value) => Write(os, value);
 
-        public static void ListAppendString(Std.OutputArchive* os, Std.KeyValuePair* value)
+        public static void WriteArchiveString(Std.OutputArchive* os, Std.WideString* value)
         {
             string text = new string(value->Chars);
             Write(os, text.Length);

@@ -55,7 +55,7 @@ namespace Talvato
 
         public static void SetNodeFlag(AcEntityNode* node, int flag) => node->UserId = flag;
 
-        public static Std.KeyValuePair* GetNodeName(AcEntityNode* node) => &node->Name;
+        public static Std.WideString* GetNodeName(AcEntityNode* node) => &node->Name;
 
         public static ARenderStyle* GetItemStyle(ARenderItem* item) => &((AcEntityNode*)item)->Style;
 

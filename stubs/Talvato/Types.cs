@@ -26,7 +26,7 @@ namespace Talvato
     public struct AcEntityNode
     {
         public int Id, UserId;
-        public Std.KeyValuePair Name;
+        public Std.WideString Name;
         public ARenderStyle Style;
         public AMath.Vector3 Scale, Rotation;
     }
@@ -56,9 +56,10 @@ public struct type_info { }
 namespace Std
 {
     /// <summary>A wide string: null-terminated characters from @new, or null when empty.</summary>
-    public unsafe struct KeyValuePair { public char* Chars; }
+    public unsafe struct WideString { public char* Chars; }
     public struct ContainerBase { }
     public struct ContainerHolder { }
+    public struct DequeAllocator { }
     public struct DequeContainer { }
     public struct GenericAllocator { }
     /// <summary>A stream over a native buffer: values are read or written at Position, which then advances.</summary>
@@ -68,6 +69,7 @@ namespace Std
     public struct IteratorHolder { }
     public struct KeyComparer { }
     public struct ListAllocBase { }
+    public struct ListAllocator { }
     public struct ListContainer
     {
         public struct ListIterator { }
@@ -94,13 +96,11 @@ namespace Std
     public struct MapTreeNodeBase { }
     public struct MapTreeValue { public struct _Node { } }
     public struct MapValue { }
-    public struct NativeHandleA { }
-    public struct NativeHandleB { }
     public struct NativeHandleC { }
-    public struct NativeHandleD { }
     public struct NativeHandleE { }
     public struct ParameterItemHolder { }
     public struct Vector3Iterator { }
+    public struct VectorAllocator { }
     public struct VectorContainer { }
     /// <summary>As the parts' code lays it out: the container word, then the element pointer at offset 4.</summary>
     [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 12)]
