@@ -20,21 +20,16 @@ namespace PellaRel.Platform.Core
         /// </summary>
         private unsafe void ReleasePointer()
         {
-            if (new IntPtr(null) != new IntPtr(this.m_ptr))
+            if (this.m_ptr != null)
             {
-                global::AMath.AxisAlignedBox* __intptr_inst = this.m_ptr;
-                if (__intptr_inst != null)
-                {
-                    global::Module1.FreeBox(__intptr_inst, 1u);
-                }
+                global::Module1.FreeBox(this.m_ptr, 1u);
                 this.m_ptr = null;
             }
         }
 
         public unsafe global::AMath.AxisAlignedBox* Get()
         {
-            global::AMath.AxisAlignedBox* __ptrValue = this.m_ptr;
-            return __ptrValue;
+            return this.m_ptr;
         }
 
         /// <summary>
@@ -43,13 +38,9 @@ namespace PellaRel.Platform.Core
         /// </summary>
         public unsafe void Reset(global::AMath.AxisAlignedBox* ptr)
         {
-            if (new IntPtr(null) != new IntPtr(this.m_ptr))
+            if (this.m_ptr != null)
             {
-                global::AMath.AxisAlignedBox* __intptr_inst0 = this.m_ptr;
-                if (__intptr_inst0 != null)
-                {
-                    global::Module1.FreeBox(__intptr_inst0, 1u);
-                }
+                global::Module1.FreeBox(this.m_ptr, 1u);
             }
             this.m_ptr = ptr;
         }

@@ -17,8 +17,7 @@ namespace PellaRel.Platform.Core
 
         public unsafe global::AMath.ColourValue* GetImpl()
         {
-            global::AMath.ColourValue* __ptrValue = this.m_oImpl.Get();
-            return __ptrValue;
+            return this.m_oImpl.Get();
         }
 
         protected unsafe void SetImpl(global::AMath.ColourValue* pImpl)
@@ -83,8 +82,7 @@ namespace PellaRel.Platform.Core
         {
             get
             {
-                double __ret = *(Single*)this.GetImpl();
-                return __ret;
+                return *(Single*)this.GetImpl();
             }
             set
             {
@@ -96,8 +94,7 @@ namespace PellaRel.Platform.Core
         {
             get
             {
-                double __ret = *(Single*)((byte*)this.GetImpl()+4);
-                return __ret;
+                return *(Single*)((byte*)this.GetImpl()+4);
             }
             set
             {
@@ -109,8 +106,7 @@ namespace PellaRel.Platform.Core
         {
             get
             {
-                double __ret = *(Single*)((byte*)this.GetImpl()+8);
-                return __ret;
+                return *(Single*)((byte*)this.GetImpl()+8);
             }
             set
             {
@@ -122,8 +118,7 @@ namespace PellaRel.Platform.Core
         {
             get
             {
-                double __ret = *(Single*)((byte*)this.GetImpl()+12);
-                return __ret;
+                return *(Single*)((byte*)this.GetImpl()+12);
             }
             set
             {

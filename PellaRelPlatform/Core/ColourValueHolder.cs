@@ -16,17 +16,16 @@ namespace PellaRel.Platform.Core
         }
         private unsafe void ReleasePointer()
         {
-            if (new IntPtr(null) != new IntPtr(this.m_ptr))
+            if (this.m_ptr != null)
             {
-                global::Module1.delete((void*)m_ptr);
+                global::Module1.delete(this.m_ptr);
                 this.m_ptr = null;
             }
         }
 
         public unsafe global::AMath.ColourValue* Get()
         {
-            global::AMath.ColourValue* __ptrValue = this.m_ptr;
-            return __ptrValue;
+            return this.m_ptr;
         }
 
         /// <summary>
@@ -35,9 +34,9 @@ namespace PellaRel.Platform.Core
         /// </summary>
         public unsafe void Reset(global::AMath.ColourValue* ptr)
         {
-            if (new IntPtr(null) != new IntPtr(this.m_ptr))
+            if (this.m_ptr != null)
             {
-                global::Module1.delete((void*)m_ptr);
+                global::Module1.delete(this.m_ptr);
             }
             this.m_ptr = ptr;
         }

@@ -22,8 +22,7 @@ namespace PellaRel.Platform.Core
         /// </summary>
         public unsafe global::AMath.AxisAlignedBox* GetImpl()
         {
-            global::AMath.AxisAlignedBox* __ptrValue = this.m_oImpl.Get();
-            return __ptrValue;
+            return this.m_oImpl.Get();
         }
 
         protected unsafe void SetImpl(global::AMath.AxisAlignedBox* pImpl)
@@ -73,18 +72,16 @@ namespace PellaRel.Platform.Core
 
         public unsafe Vector3 GetMinimum()
         {
-            global::AMath.Vector3* __retval = global::Module1.GetBoxMinimum(this.GetImpl());
+            global::AMath.Vector3* corner = global::Module1.GetBoxMinimum(this.GetImpl());
             // Reads three consecutive doubles at byte offsets 0, 8 and 16 of the returned native
             // vector.
-            Vector3 __ret = new Vector3(*(double*)__retval, *(double*)((byte*)__retval+8), *(double*)((byte*)__retval+16));
-            return __ret;
+            return new Vector3(*(double*)corner, *(double*)((byte*)corner+8), *(double*)((byte*)corner+16));
         }
 
         public unsafe Vector3 GetMaximum()
         {
-            global::AMath.Vector3* __retval = global::Module1.GetBoxMaximum(this.GetImpl());
-            Vector3 __ret = new Vector3(*(double*)__retval, *(double*)((byte*)__retval+8), *(double*)((byte*)__retval+16));
-            return __ret;
+            global::AMath.Vector3* corner = global::Module1.GetBoxMaximum(this.GetImpl());
+            return new Vector3(*(double*)corner, *(double*)((byte*)corner+8), *(double*)((byte*)corner+16));
         }
     }
 }

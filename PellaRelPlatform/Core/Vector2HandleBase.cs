@@ -16,8 +16,7 @@ namespace PellaRel.Platform.Core
         }
         public unsafe global::AMath.Vector2* GetImpl()
         {
-            global::AMath.Vector2* __ptrValue = this.m_oImpl.Get();
-            return __ptrValue;
+            return this.m_oImpl.Get();
         }
 
         public void ReleaseManaged()
@@ -66,8 +65,7 @@ namespace PellaRel.Platform.Core
     {
         public static Vector2 Create(double x, double y)
         {
-            Vector2 __ret = new Vector2(x, y);
-            return __ret;
+            return new Vector2(x, y);
         }
 
         /// <summary>
@@ -78,8 +76,7 @@ namespace PellaRel.Platform.Core
         {
             get
             {
-                double __ret = *(double*)this.GetImpl();
-                return __ret;
+                return *(double*)this.GetImpl();
             }
             set
             {
@@ -91,8 +88,7 @@ namespace PellaRel.Platform.Core
         {
             get
             {
-                double __ret = *(double*)((byte*)this.GetImpl()+8);
-                return __ret;
+                return *(double*)((byte*)this.GetImpl()+8);
             }
             set
             {

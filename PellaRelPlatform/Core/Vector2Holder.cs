@@ -12,17 +12,16 @@ namespace PellaRel.Platform.Core
         private unsafe global::AMath.Vector2* m_ptr;
         private unsafe void ReleasePointer()
         {
-            if (new IntPtr(null) != new IntPtr(this.m_ptr))
+            if (this.m_ptr != null)
             {
-                global::Module1.delete((void*)m_ptr);
+                global::Module1.delete(this.m_ptr);
                 this.m_ptr = null;
             }
         }
 
         public unsafe global::AMath.Vector2* Get()
         {
-            global::AMath.Vector2* __ptrValue = this.m_ptr;
-            return __ptrValue;
+            return this.m_ptr;
         }
 
         /// <summary>
@@ -31,9 +30,9 @@ namespace PellaRel.Platform.Core
         /// </summary>
         public unsafe void Reset(global::AMath.Vector2* ptr)
         {
-            if (new IntPtr(null) != new IntPtr(this.m_ptr))
+            if (this.m_ptr != null)
             {
-                global::Module1.delete((void*)m_ptr);
+                global::Module1.delete(this.m_ptr);
             }
             this.m_ptr = ptr;
         }

@@ -16,8 +16,7 @@ namespace PellaRel.Platform.Core
         }
         public unsafe global::AMath.Vector3* GetImpl()
         {
-            global::AMath.Vector3* __ptrValue = this.m_oImpl.Get();
-            return __ptrValue;
+            return this.m_oImpl.Get();
         }
 
         public void ReleaseManaged()
@@ -66,8 +65,7 @@ namespace PellaRel.Platform.Core
     {
         public static Vector3 Create(double x, double y, double z)
         {
-            Vector3 __ret = new Vector3(x, y, z);
-            return __ret;
+            return new Vector3(x, y, z);
         }
 
         /// <summary>
@@ -79,8 +77,7 @@ namespace PellaRel.Platform.Core
         {
             get
             {
-                double __ret = *(double*)this.GetImpl();
-                return __ret;
+                return *(double*)this.GetImpl();
             }
             set
             {
@@ -92,8 +89,7 @@ namespace PellaRel.Platform.Core
         {
             get
             {
-                double __ret = *(double*)((byte*)this.GetImpl()+8);
-                return __ret;
+                return *(double*)((byte*)this.GetImpl()+8);
             }
             set
             {
@@ -105,8 +101,7 @@ namespace PellaRel.Platform.Core
         {
             get
             {
-                double __ret = *(double*)((byte*)this.GetImpl()+16);
-                return __ret;
+                return *(double*)((byte*)this.GetImpl()+16);
             }
             set
             {

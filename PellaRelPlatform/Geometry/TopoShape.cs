@@ -24,7 +24,7 @@ namespace PellaRel.Platform.Geometry
         /// </summary>
         unsafe public ATopoShape* GetPointer()
         {
-            return (m_pImpl);
+            return m_pImpl;
         }
 
         unsafe private void Call_ATopoShape_finalizer()

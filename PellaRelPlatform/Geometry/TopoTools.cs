@@ -14,7 +14,7 @@ namespace PellaRel.Platform.Geometry
         /// Passes the native pointers of both points, so neither point may be disposed before the
         /// call returns. The returned shape wraps the native shape created here.
         /// </summary>
-        public static unsafe TopoShape MakeLine(Vector3 startPt, Vector3 endPt) {TopoShape __ret;global::Talvato.ATopoShape* __ptrValue = global::Module1.CreateTopoShape(startPt.GetImpl(), endPt.GetImpl());__ret = new TopoShape(__ptrValue);return __ret;}
+        public static unsafe TopoShape MakeLine(Vector3 startPt, Vector3 endPt) {return new TopoShape(global::Module1.CreateTopoShape(startPt.GetImpl(), endPt.GetImpl()));}
     }
     
 }
