@@ -48,16 +48,12 @@ namespace PellaRel.Presentation
 		}
 		public unsafe int GetId()
 		{
-			int result = Module1.GetItemStatus(((AItemStatus*)base.GetImpl()));
-			int result2 = result;
-			return result2;
+			return Module1.GetItemStatus((AItemStatus*)base.GetImpl());
 		}
 
 		public unsafe int GetUserId()
 		{
-			int result = Module1.GetNodeFlag(base.GetImpl());
-			int result2 = result;
-			return result2;
+			return Module1.GetNodeFlag(base.GetImpl());
 		}
 
 		public unsafe void SetUserId(int nId)
@@ -67,9 +63,7 @@ namespace PellaRel.Presentation
 
 		public unsafe string GetName()
 		{
-			string result = Module1.MarshalString(Module1.GetNodeName(base.GetImpl()));
-			string result2 = result;
-			return result2;
+			return Module1.MarshalString(Module1.GetNodeName(base.GetImpl()));
 		}
 
 		public unsafe ColorValue GetFaceColor()
@@ -77,24 +71,18 @@ namespace PellaRel.Presentation
 			// Reads four consecutive floats at offsets 0, 4, 8 and 12 bytes from the returned
 			// colour.
 			AMath.ColourValue * ptr = Module1.GetStyleColour(Module1.GetItemStyle(((ARenderItem*)base.GetImpl())));
-			ColorValue result = new ColorValue(*(Single*)ptr, *(Single*)((byte*)ptr + 4L), *(Single*)((byte*)ptr + 8L), *(Single*)((byte*)ptr + 12L));
-			ColorValue result2 = result;
-			return result2;
+			return new ColorValue(*(Single*)ptr, *(Single*)((byte*)ptr + 4L), *(Single*)((byte*)ptr + 8L), *(Single*)((byte*)ptr + 12L));
 		}
 
 		public unsafe ColorValue GetEdgeColor()
 		{
 			AMath.ColourValue * ptr = Module1.GetStyleBackground(Module1.GetItemStyle(((ARenderItem*)base.GetImpl())));
-			ColorValue result = new ColorValue(*(Single*)ptr, *(Single*)((byte*)ptr + 4L), *(Single*)((byte*)ptr + 8L), *(Single*)((byte*)ptr + 12L));
-			ColorValue result2 = result;
-			return result2;
+			return new ColorValue(*(Single*)ptr, *(Single*)((byte*)ptr + 4L), *(Single*)((byte*)ptr + 8L), *(Single*)((byte*)ptr + 12L));
 		}
 
 		public unsafe double GetEdgeWith()
 		{
-			double result = Module1.GetStyleWidth(Module1.GetItemStyle(((ARenderItem*)base.GetImpl())));
-			double result2 = result;
-			return result2;
+			return Module1.GetStyleWidth(Module1.GetItemStyle((ARenderItem*)base.GetImpl()));
 		}
 
 		public unsafe Vector3 GetScale()
@@ -102,17 +90,13 @@ namespace PellaRel.Presentation
 			// Scale comes from the item position call; three doubles are read at offsets 0, 8 and
 			// 16.
 			AMath.Vector3 * ptr = Module1.GetItemPosition(((ARenderItem*)base.GetImpl()));
-			Vector3 result = new Vector3(*(double*)ptr, *(double*)((byte*)ptr + 8L), *(double*)((byte*)ptr + 16L));
-			Vector3 result2 = result;
-			return result2;
+			return new Vector3(*(double*)ptr, *(double*)((byte*)ptr + 8L), *(double*)((byte*)ptr + 16L));
 		}
 
 		public unsafe Vector3 GetRotation()
 		{
 			AMath.Vector3 * ptr = Module1.GetItemRotation(((ARenderItem*)base.GetImpl()));
-			Vector3 result = new Vector3(*(double*)ptr, *(double*)((byte*)ptr + 8L), *(double*)((byte*)ptr + 16L));
-			Vector3 result2 = result;
-			return result2;
+			return new Vector3(*(double*)ptr, *(double*)((byte*)ptr + 8L), *(double*)((byte*)ptr + 16L));
 		}
 	}
 
