@@ -14,8 +14,7 @@ namespace PellaRel.Platform.Core
 		{
 			if (0 != (nint)m_ptr)
 			{
-				Talvato.AcDocumentListener3d* v_ = m_ptr;
-				Module1.delete((void*)v_);
+				Module1.delete(m_ptr);
 				m_ptr = null;
 			}
 		}
@@ -28,8 +27,7 @@ namespace PellaRel.Platform.Core
 		{
 			if (0 != (nint)m_ptr)
 			{
-				Talvato.AcDocumentListener3d* v_ = m_ptr;
-				Module1.delete((void*)v_);
+				Module1.delete(m_ptr);
 			}
 			m_ptr = ptr;
 		}
@@ -50,9 +48,7 @@ namespace PellaRel.Platform.Core
 
 		public unsafe Talvato.AcDocumentListener3d* Get()
 		{
-			Talvato.AcDocumentListener3d* v_ = m_ptr;
-			Talvato.AcDocumentListener3d* result = v_;
-			return result;
+			return m_ptr;
 		}
 
 		public unsafe ListenerHandle()
@@ -92,7 +88,7 @@ namespace PellaRel.Platform.Core
 				}
 				finally
 				{
-					((global::System.IDisposable)m_oImpl).Dispose();
+					m_oImpl.Dispose();
 				}
 			}
 			else
@@ -109,9 +105,7 @@ namespace PellaRel.Platform.Core
 
 		public unsafe Talvato.AcDocumentListener3d* GetImpl()
 		{
-			Talvato.AcDocumentListener3d* v_ = m_oImpl.Get();
-			Talvato.AcDocumentListener3d* result = v_;
-			return result;
+			return m_oImpl.Get();
 		}
 
 		protected unsafe void SetImpl(Talvato.AcDocumentListener3d* pImpl)
@@ -141,8 +135,7 @@ namespace PellaRel.Presentation
 
 		public static View3d GetActiveView()
 		{
-			View3d mActiveView = m_pActiveView;
-			return mActiveView;
+			return m_pActiveView;
 		}
 
 		/// <summary>
@@ -151,8 +144,7 @@ namespace PellaRel.Presentation
 		/// </summary>
 		public static Document3d GetActiveDocument()
 		{
-			Document3d mDocument = m_pActiveView.GetDocument();
-			return mDocument;
+			return m_pActiveView.GetDocument();
 		}
 
 		static Application()
@@ -169,9 +161,7 @@ namespace PellaRel.Platform.Core
 
 		public unsafe Talvato.AcView3d* Get()
 		{
-			Talvato.AcView3d* v_ = m_ptr;
-			Talvato.AcView3d* result = v_;
-			return result;
+			return m_ptr;
 		}
 
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
@@ -208,9 +198,7 @@ namespace PellaRel.Platform.Core
 
 		public unsafe Talvato.AcView3d* GetImpl()
 		{
-			Talvato.AcView3d* v_ = m_oImpl.Get();
-			Talvato.AcView3d* result = v_;
-			return result;
+			return m_oImpl.Get();
 		}
 
 		public void ReleaseManagedResources()
@@ -227,7 +215,7 @@ namespace PellaRel.Platform.Core
 				}
 				finally
 				{
-					((global::System.IDisposable)m_oImpl).Dispose();
+					m_oImpl.Dispose();
 				}
 			}
 			else
@@ -263,8 +251,7 @@ namespace PellaRel.Presentation
 
 		public Document3d GetDocument()
 		{
-			Document3d mDocument = m_pDocument;
-			return mDocument;
+			return m_pDocument;
 		}
 	}
 }
@@ -287,25 +274,14 @@ namespace PellaRel.Platform.Core
 		{
 			if (0 != (nint)m_ptr)
 			{
-				Talvato.AcContextEvent* v_ = m_ptr;
-				void* ptr;
-				if (v_ != null)
-				{
-					ptr = Module1.DeleteContextEvent(v_, 1u);
-				}
-				else
-				{
-					ptr = null;
-				}
+				Module1.DeleteContextEvent(m_ptr, 1u);
 				m_ptr = null;
 			}
 		}
 
 		public unsafe Talvato.AcContextEvent* Get()
 		{
-			Talvato.AcContextEvent* v_ = m_ptr;
-			Talvato.AcContextEvent* result = v_;
-			return result;
+			return m_ptr;
 		}
 
 		/// <summary>
@@ -315,16 +291,7 @@ namespace PellaRel.Platform.Core
 		{
 			if (0 != (nint)m_ptr)
 			{
-				Talvato.AcContextEvent* v_ = m_ptr;
-				void* ptr2;
-				if (v_ != null)
-				{
-					ptr2 = Module1.DeleteContextEvent(v_, 1u);
-				}
-				else
-				{
-					ptr2 = null;
-				}
+				Module1.DeleteContextEvent(m_ptr, 1u);
 			}
 			m_ptr = ptr;
 		}
@@ -359,9 +326,7 @@ namespace PellaRel.Platform.Core
 
 		public unsafe Talvato.AcContextEvent* GetImpl()
 		{
-			Talvato.AcContextEvent* v_ = m_oImpl.Get();
-			Talvato.AcContextEvent* result = v_;
-			return result;
+			return m_oImpl.Get();
 		}
 
 		protected unsafe void SetImpl(Talvato.AcContextEvent* pImpl)
@@ -383,7 +348,7 @@ namespace PellaRel.Platform.Core
 				}
 				finally
 				{
-					((global::System.IDisposable)m_oImpl).Dispose();
+					m_oImpl.Dispose();
 				}
 			}
 			else
@@ -423,9 +388,7 @@ namespace PellaRel.Platform.Core
 
 		public unsafe Talvato.AcDocument3d* Get()
 		{
-			Talvato.AcDocument3d* v_ = m_ptr;
-			Talvato.AcDocument3d* result = v_;
-			return result;
+			return m_ptr;
 		}
 
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
@@ -457,9 +420,7 @@ namespace PellaRel.Platform.Core
 
 		public unsafe Talvato.AcDocument3d* GetImpl()
 		{
-			Talvato.AcDocument3d* v_ = m_oImpl.Get();
-			Talvato.AcDocument3d* result = v_;
-			return result;
+			return m_oImpl.Get();
 		}
 
 		protected unsafe void SetImpl(Talvato.AcDocument3d* pImpl)
@@ -481,7 +442,7 @@ namespace PellaRel.Platform.Core
 				}
 				finally
 				{
-					((global::System.IDisposable)m_oImpl).Dispose();
+					m_oImpl.Dispose();
 				}
 			}
 			else
@@ -523,8 +484,7 @@ namespace PellaRel.Presentation
 		{
 			get
 			{
-				EntityNodeListener mListener = m_pListener;
-				return mListener;
+				return m_pListener;
 			}
 			set
 			{
@@ -538,8 +498,7 @@ namespace PellaRel.Presentation
 		/// </summary>
 		public global::System.Collections.Generic.List<EntityNode> GetAllEntityNodes()
 		{
-			global::System.Collections.Generic.List<EntityNode> mNodeList = this.m_NodeList;
-			return mNodeList;
+			return m_NodeList;
 		}
 
 		/// <summary>
@@ -556,8 +515,7 @@ namespace PellaRel.Presentation
 				val = enumerator.Current;
 				if (val.GetUserId() == nUserId)
 				{
-					EntityNode result = val;
-					return result;
+					return val;
 				}
 			}
 			throw new global::System.Collections.Generic.KeyNotFoundException();
@@ -588,8 +546,7 @@ namespace PellaRel.Presentation
 				val = enumerator.Current;
 				if (val.GetId() == nId)
 				{
-					EntityNode result = val;
-					return result;
+					return val;
 				}
 			}
 			return null;
@@ -622,8 +579,7 @@ namespace PellaRel.Presentation
 				val = enumerator.Current;
 				if (val.GetId() == nId)
 				{
-					TextNode result = val;
-					return result;
+					return val;
 				}
 			}
 			return null;
@@ -646,8 +602,7 @@ namespace PellaRel.Presentation
 		/// </summary>
 		public global::System.Collections.Generic.List<TextNode> GetAllTextNodes()
 		{
-			global::System.Collections.Generic.List<TextNode> mTextList = this.m_TextList;
-			return mTextList;
+			return m_TextList;
 		}
 	}
 }
@@ -665,8 +620,7 @@ namespace PellaRel.Platform.Core
 		{
 			if (0 != (nint)m_ptr)
 			{
-				Talvato.AcEntityNode* v_ = m_ptr;
-				Module1.delete((void*)v_);
+				Module1.delete(m_ptr);
 				m_ptr = null;
 			}
 		}
@@ -679,8 +633,7 @@ namespace PellaRel.Platform.Core
 		{
 			if (0 != (nint)m_ptr)
 			{
-				Talvato.AcEntityNode* v_ = m_ptr;
-				Module1.delete((void*)v_);
+				Module1.delete(m_ptr);
 			}
 			m_ptr = ptr;
 		}
@@ -706,9 +659,7 @@ namespace PellaRel.Platform.Core
 
 		public unsafe Talvato.AcEntityNode* Get()
 		{
-			Talvato.AcEntityNode* v_ = m_ptr;
-			Talvato.AcEntityNode* result = v_;
-			return result;
+			return m_ptr;
 		}
 	}
 
@@ -750,7 +701,7 @@ namespace PellaRel.Platform.Core
 				}
 				finally
 				{
-					((global::System.IDisposable)m_oImpl).Dispose();
+					m_oImpl.Dispose();
 				}
 			}
 			else
@@ -767,9 +718,7 @@ namespace PellaRel.Platform.Core
 
 		public unsafe Talvato.AcEntityNode* GetImpl()
 		{
-			Talvato.AcEntityNode* v_ = m_oImpl.Get();
-			Talvato.AcEntityNode* result = v_;
-			return result;
+			return m_oImpl.Get();
 		}
 
 		/// <summary>
@@ -779,8 +728,7 @@ namespace PellaRel.Platform.Core
 		public int AddRef()
 		{
 			m_RefCount = m_RefCount + 1;
-			int result = m_RefCount;
-			return result;
+			return m_RefCount;
 		}
 
 		protected unsafe void SetImpl(Talvato.AcEntityNode* pImpl)

@@ -6,8 +6,7 @@ namespace PellaRel.Platform.Core
 		{
 			if (0 != (nint)m_ptr)
 			{
-				Talvato.AcView3d* v_ = m_ptr;
-				Module1.delete((void*)v_);
+				Module1.delete(m_ptr);
 				m_ptr = null;
 			}
 		}
@@ -20,8 +19,7 @@ namespace PellaRel.Platform.Core
 		{
 			if (0 != (nint)m_ptr)
 			{
-				Talvato.AcView3d* v_ = m_ptr;
-				Module1.delete((void*)v_);
+				Module1.delete(m_ptr);
 			}
 			m_ptr = ptr;
 		}
@@ -33,8 +31,7 @@ namespace PellaRel.Platform.Core
 		{
 			if (0 != (nint)m_ptr)
 			{
-				Talvato.AcDocument3d* v_ = m_ptr;
-				Module1.delete((void*)v_);
+				Module1.delete(m_ptr);
 				m_ptr = null;
 			}
 		}
@@ -47,8 +44,7 @@ namespace PellaRel.Platform.Core
 		{
 			if (0 != (nint)m_ptr)
 			{
-				Talvato.AcDocument3d* v_ = m_ptr;
-				Module1.delete((void*)v_);
+				Module1.delete(m_ptr);
 			}
 			m_ptr = ptr;
 		}
