@@ -30,13 +30,13 @@ internal static unsafe class Program
 
     private static void Main()
     {
-        // R1: a document and its view, made active.
+        // A document and its view, made active.
         Document3d document = new Document3d(Host.CreateDocument()) { EntityListener = new PrintingListener() };
         View3d view = new View3d(Host.CreateView(), document);
         Application.SetActiveView(view);
         Console.WriteLine($"active view set: {Application.GetActiveView() == view}, active document: {Application.GetActiveDocument() == document}");
 
-        // R2: the Application registers with the engine, which adds two entities to the active document
+        // The Application registers with the engine, which adds two entities to the active document
         // and one to another.
         Application application = new Application();
         Host.AddEntity(document.GetImpl(), Host.CreateEntityNode(1, 100, "Base plate", C(0.8f, 0.8f, 0.8f, 1), C(0, 0, 0, 1), 1, V(1, 1, 1), V(0, 0, 0)));
@@ -46,7 +46,7 @@ internal static unsafe class Program
         Host.AddEntity(other.GetImpl(), elsewhere);
         Console.WriteLine($"other document: {other.GetAllEntityNodes().Count} managed nodes, engine [{string.Join(", ", Host.GetEntityIds(other.GetImpl()))}]");
 
-        // R4: each node's properties, and a user id after SetUserId.
+        // Each node's properties, and a user id after SetUserId.
         foreach (EntityNode node in document.GetAllEntityNodes())
         {
             Console.WriteLine($"node {node.GetId()} '{node.GetName()}': user id {node.UserId}, face {Text(node.GetFaceColor())}, edge {Text(node.GetEdgeColor())}, width {node.GetEdgeWith()}, scale {Text(node.GetScale())}, rotation {Text(node.GetRotation())}");
@@ -55,7 +55,7 @@ internal static unsafe class Program
         bracket.SetUserId(201);
         Console.WriteLine($"after SetUserId(201): user id {bracket.GetUserId()}");
 
-        // R5: both finds, once with a user id that no node has.
+        // Both finds, once with a user id that no node has.
         Console.WriteLine($"FindEntityNode(100): {document.FindEntityNode(100).GetName()}, FindEntityNodeById(2): {document.FindEntityNodeById(2).GetName()}, FindEntityNodeById(9): {document.FindEntityNodeById(9)?.GetName() ?? "null"}");
         try
         {
@@ -66,13 +66,13 @@ internal static unsafe class Program
             Console.WriteLine($"FindEntityNode(999): {e.GetType().Name}: {e.Message}");
         }
 
-        // R6: a text node.
+        // A text node.
         TextNode title = new TextNode(Host.CreateEntityNode(10, 0, "Title", C(0, 0, 0, 1), C(0, 0, 0, 1), 1, V(1, 1, 1), V(0, 0, 0)));
         document.AddTextNode(title);
         Console.WriteLine($"FindTextNode(10): {document.FindTextNode(10).GetName()}, FindTextNode(11): {document.FindTextNode(11)?.GetName() ?? "null"}");
         PrintLists(document);
 
-        // R5 and R6: removals, each told to the engine.
+        // Removals, each told to the engine.
         List<EntityNode> nodes = new List<EntityNode>(document.GetAllEntityNodes());
         document.RemoveEntityNode(bracket);
         Console.WriteLine("after RemoveEntityNode(2):");
@@ -86,13 +86,13 @@ internal static unsafe class Program
         Console.WriteLine("after RemoveAllEntityNodes and RemoveAllTextNodes:");
         PrintLists(document);
 
-        // R3: the engine releases the listener; a later entity reaches no document.
+        // The engine releases the listener; a later entity reaches no document.
         Host.ReleaseListeners();
         AcEntityNode* late = Host.CreateEntityNode(4, 400, "Late", C(1, 1, 1, 1), C(0, 0, 0, 1), 1, V(1, 1, 1), V(0, 0, 0));
         Host.AddEntity(document.GetImpl(), late);
         Console.WriteLine($"after the engine released the listener: {document.GetAllEntityNodes().Count} managed nodes");
 
-        // P1 to P5: vectors, a colour, a box and a line.
+        // Vectors, a colour, a box and a line.
         Vector3 start = Vector3.Create(0, 0, 0);
         Vector3 end = new Vector3(3, 4, 0);
         end.Z = 5;
@@ -110,7 +110,7 @@ internal static unsafe class Program
             Console.WriteLine($"line from ({shape->Start.X}, {shape->Start.Y}, {shape->Start.Z}) to ({shape->End.X}, {shape->End.Y}, {shape->End.Z})");
         }
 
-        // R7: release what was made; a second Dispose does nothing.
+        // Release what was made; a second Dispose does nothing.
         start.Dispose();
         end.Dispose();
         nodes.ForEach(n => n.Dispose());
