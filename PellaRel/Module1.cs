@@ -1,4 +1,3 @@
-using System;
 using Talvato;
 using PellaRel.Presentation;
 
@@ -9,7 +8,7 @@ unsafe partial class Module1 : NativeModule
         Document3d lDocument = Application.GetActiveDocument();
         // Matched by native pointer identity, so entities added to any document other than the
         // active one are ignored.
-        if ((IntPtr)lDocument.GetImpl() == (IntPtr)pDocument)
+        if (lDocument.GetImpl() == pDocument)
         {
             var lNewNode = new EntityNode(pNode);
             lDocument.AddEntityNode(lNewNode);
