@@ -6,19 +6,16 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static Talvato.AdEntityFactory* CreateAdEntityFactory()
 	{
-		Talvato.AdEntityFactory* result = CreateEntityFactory();
-		return result;
+		return CreateEntityFactory();
 	}
 
 	internal unsafe static Talvato.AScriptContentManager* CreateScriptContentManager()
 	{
-		Talvato.AScriptContentManager* result = GetScriptContentManager();
-		return result;
+		return GetScriptContentManager();
 	}
 
 	internal unsafe static Talvato.AScriptEngineManager* CreateScriptEngineManager()
 	{
-		Talvato.AScriptEngineManager* result = GetScriptEngineManager();
-		return result;
+		return GetScriptEngineManager();
 	}
 }
