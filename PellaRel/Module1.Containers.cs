@@ -102,8 +102,7 @@ internal partial class Module1
     internal unsafe static Std.ListContainer.ListIterator* GetListBeginIterator(Std.ListContainer* p, Std.ListContainer.ListIterator* r)
     {
         InitializeListIterator(r, *NodeToLinkPointer(*(Std.ListNodeBase._Node**)((nint)p + 20)), p);
-        Std.ListContainer.ListIterator* s = r;
-        return s;
+        return r;
     }
 
     /// <summary>
@@ -113,8 +112,7 @@ internal partial class Module1
     internal unsafe static Std.ListContainer.ListIterator* GetListEndIterator(Std.ListContainer* p, Std.ListContainer.ListIterator* r)
     {
         InitializeListIterator(r, *(Std.ListNodeBase._Node**)((nint)p + 20), p);
-        Std.ListContainer.ListIterator* s = r;
-        return s;
+        return r;
     }
 
     /// <summary>
@@ -154,8 +152,7 @@ internal partial class Module1
             _invalid_parameter_noinfo();
         }
         *(Std.ListNodeBase._Node**)((nint)p + 4) = *NodeToLinkPointer(*(Std.ListNodeBase._Node**)((nint)p + 4));
-        Std.ListContainer.ListIterator* r = p;
-        return r;
+        return p;
     }
 
     /// <summary>
@@ -284,8 +281,7 @@ internal partial class Module1
     internal unsafe static Std.VectorIterator* GetBeginIterator(Std.VectorContainer* p, Std.VectorIterator* r)
     {
         InitializeVectorIterator(r, *(boost.SharedPtrBlock**)((nint)p + 12), (Std._Container_base_aux*)p);
-        Std.VectorIterator* s = r;
-        return s;
+        return r;
     }
 
     /// <summary>
@@ -295,8 +291,7 @@ internal partial class Module1
     internal unsafe static Std.VectorIterator* GetEndIterator(Std.VectorContainer* p, Std.VectorIterator* r)
     {
         InitializeVectorIterator(r, *(boost.SharedPtrBlock**)((nint)p + 16), (Std._Container_base_aux*)p);
-        Std.VectorIterator* s = r;
-        return s;
+        return r;
     }
 
     /// <summary>
@@ -493,8 +488,7 @@ internal partial class Module1
     internal unsafe static Std.InputArchive* WriteDoubleValue(Talvato.AdDoubleValue* p, Std.InputArchive* @is)
     {
         ReadArchiveDouble(@is, (double*)((nint)p + 8));
-        Std.InputArchive* r = @is;
-        return r;
+        return @is;
     }
 
     /// <summary>
@@ -503,8 +497,7 @@ internal partial class Module1
     internal unsafe static Std.OutputArchive* ReadDoubleValue(Talvato.AdDoubleValue* p, Std.OutputArchive* os)
     {
         WriteArchiveDouble(os, *(double*)((nint)p + 8));
-        Std.OutputArchive* r = os;
-        return r;
+        return os;
     }
 
     /// <summary>
@@ -523,15 +516,13 @@ internal partial class Module1
     internal unsafe static Std.InputArchive* WriteIntValue(Talvato.AdIntValue* p, Std.InputArchive* @is)
     {
         ReadArchiveInt(@is, (int*)((nint)p + 4));
-        Std.InputArchive* r = @is;
-        return r;
+        return @is;
     }
 
     internal unsafe static Std.OutputArchive* ReadIntValue(Talvato.AdIntValue* p, Std.OutputArchive* os)
     {
         WriteArchiveInt(os, *(int*)((nint)p + 4));
-        Std.OutputArchive* r = os;
-        return r;
+        return os;
     }
 
     internal unsafe static Talvato.AdValue.AdValueType GetAdValueKindString(Talvato.AdStringValue* p)
@@ -547,15 +538,13 @@ internal partial class Module1
     internal unsafe static Std.InputArchive* WriteStringValue(Talvato.AdStringValue* p, Std.InputArchive* @is)
     {
         ReadArchiveString(@is, (Std.WideString*)((nint)p + 4));
-        Std.InputArchive* r = @is;
-        return r;
+        return @is;
     }
 
     internal unsafe static Std.OutputArchive* ReadStringValue(Talvato.AdStringValue* p, Std.OutputArchive* os)
     {
         WriteArchiveString(os, (Std.WideString*)((nint)p + 4));
-        Std.OutputArchive* r = os;
-        return r;
+        return os;
     }
 
     /// <summary>
@@ -668,8 +657,7 @@ internal partial class Module1
     {
         Talvato.AdParameterItem* s = *(Talvato.AdParameterItem**)p;
         *(int*)p = 0;
-        Talvato.AdParameterItem* r = s;
-        return r;
+        return s;
     }
 
     internal static Talvato.AdValue.AdValueType GetIntegerAdValueKind()
@@ -751,8 +739,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static void* GetNullTypeInfo(boost.detail.SpCountedHolder* p, type_info* r)
     {
-        void* s = null;
-        return s;
+        return null;
     }
 
     internal unsafe static void DisposeSpCountedBase(boost.detail.SpCountedHolder* p)
@@ -1131,8 +1118,7 @@ internal partial class Module1
     internal unsafe static Std.MapContainer.iterator* FindMapIterator(Std.MapContainer* p, Std.MapContainer.iterator* r, Std.WideString* _Keyval)
     {
         InitializeMapIterator(r, FindLowerBoundNode(p, _Keyval), p);
-        Std.MapContainer.iterator* s = r;
-        return s;
+        return r;
     }
 
     internal unsafe static Std.NativeHandleE* IdentityNativeHandleE(Std.NativeHandleE* p)
@@ -1211,8 +1197,7 @@ internal partial class Module1
     internal unsafe static Std.Vector3Iterator* GetDequeEndIterator(Std.DequeContainer* p, Std.Vector3Iterator* r)
     {
         InitVectorPointer(r, *(AMath.Vector3**)((nint)p + 16), (Std._Container_base_aux*)p);
-        Std.Vector3Iterator* s = r;
-        return s;
+        return r;
     }
 
     /// <summary>
@@ -1221,8 +1206,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static uint GetDequeMaxSize(Std.DequeContainer* p)
     {
-        uint r = 178956970u;
-        return r;
+        return 178956970u;
     }
 
     /// <summary>
@@ -1394,8 +1378,7 @@ internal partial class Module1
             }
         }
 
-        Std.MapTreeValue._Node* s = _Wherenode;
-        return s;
+        return _Wherenode;
     }
 
     /// <summary>
