@@ -132,8 +132,7 @@ internal partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        Talvato.AcEntityNode** r = NodeToValuePointer(*(Std.ListNodeBase._Node**)((nint)p + 4));
-        return r;
+        return NodeToValuePointer(*(Std.ListNodeBase._Node**)((nint)p + 4));
     }
 
     /// <summary>
@@ -389,8 +388,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static uint VectorCapacity(Std.VectorContainer* p)
     {
-        uint r = MaxVectorCount((Std.VectorAllocator*)((nint)p + 8));
-        return r;
+        return MaxVectorCount((Std.VectorAllocator*)((nint)p + 8));
     }
 
     internal unsafe static void DestroyVectorRange(Std.VectorContainer* p, boost.SharedPtrBlock* _First, boost.SharedPtrBlock* _Last)
@@ -412,8 +410,7 @@ internal partial class Module1
 
     internal unsafe static boost.SharedPtrBlock* AllocateVectorBlock(Std.VectorAllocator* p, uint _Count)
     {
-        boost.SharedPtrBlock* r = AllocateSharedPtrArray(_Count, (boost.SharedPtrBlock*)null);
-        return r;
+        return AllocateSharedPtrArray(_Count, (boost.SharedPtrBlock*)null);
     }
 
     /// <summary>
@@ -477,8 +474,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static Talvato.AdValue.AdValueType GetAdValueKindDouble(Talvato.AdDoubleValue* p)
     {
-        Talvato.AdValue.AdValueType r = GetDoubleAdValueKind();
-        return r;
+        return GetDoubleAdValueKind();
     }
 
     /// <summary>
@@ -505,8 +501,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static Talvato.AdValue.AdValueType GetIntValueType(Talvato.AdIntValue* p)
     {
-        Talvato.AdValue.AdValueType r = GetIntegerAdValueKind();
-        return r;
+        return GetIntegerAdValueKind();
     }
 
     /// <summary>
@@ -527,8 +522,7 @@ internal partial class Module1
 
     internal unsafe static Talvato.AdValue.AdValueType GetAdValueKindString(Talvato.AdStringValue* p)
     {
-        Talvato.AdValue.AdValueType r = GetStringAdValueKind();
-        return r;
+        return GetStringAdValueKind();
     }
 
     /// <summary>
@@ -553,8 +547,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static boost.SharedPtrBlock* CopyVectorRange(Std.VectorContainer* p, Std.VectorIterator _First, Std.VectorIterator _Last, boost.SharedPtrBlock* _Ptr)
     {
-        boost.SharedPtrBlock* r = UninitializedCopyRange(_First, _Last, _Ptr, (Std.VectorAllocator*)((nint)p + 8));
-        return r;
+        return UninitializedCopyRange(_First, _Last, _Ptr, (Std.VectorAllocator*)((nint)p + 8));
     }
 
     internal unsafe static Std.GenericAllocator* IdentityGenericAllocator(Std.GenericAllocator* p, Std.VectorAllocator* r)
@@ -754,8 +747,7 @@ internal partial class Module1
 
     internal unsafe static boost.SharedPtrBlock* GetIteratorBasePointer(Std.VectorIterator* _It)
     {
-        boost.SharedPtrBlock* p = GetCheckedIteratorBase(_It, default(Std._Different_checked_iterator_base_type_tag));
-        return p;
+        return GetCheckedIteratorBase(_It, default(Std._Different_checked_iterator_base_type_tag));
     }
 
     internal unsafe static Std._Nonscalar_ptr_iterator_tag GetIteratorTagForPointer(Std.VectorIterator* p, boost.SharedPtrBlock** r)
@@ -793,8 +785,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static boost.SharedPtrBlock* GetCheckedIteratorBase(Std.VectorIterator* _It, Std._Different_checked_iterator_base_type_tag tag)
     {
-        boost.SharedPtrBlock* p = GetIteratorNodePointer(_It);
-        return p;
+        return GetIteratorNodePointer(_It);
     }
 
     internal unsafe static boost.SharedPtrBlock* GetIteratorNodePointer(Std.VectorIterator* p)
@@ -925,8 +916,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static Std.ListNodeBase._Node* AllocateListNodes(Std.ListNodeAllocator* p, uint _Count)
     {
-        Std.ListNodeBase._Node* r = AllocateListNodeArray(_Count, (Std.ListNodeBase._Node*)null);
-        return r;
+        return AllocateListNodeArray(_Count, (Std.ListNodeBase._Node*)null);
     }
 
     internal unsafe static void AssignListNodePointer(Std.ListNodePtrAllocator* p, Std.ListNodeBase._Node** _Ptr, Std.ListNodeBase._Node** _Val)
@@ -1000,8 +990,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static Talvato.AdEntityFactory* getFactory()
     {
-        Talvato.AdEntityFactory* p = CreateAdEntityFactory();
-        return p;
+        return CreateAdEntityFactory();
     }
 
     /// <summary>
@@ -1031,8 +1020,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static Std.MapValue* GetMapValueFromConstIterator(Std.MapContainer.const_iterator* p)
     {
-        Std.MapValue* r = GetMapValueFromConstIteratorChecked(p);
-        return r;
+        return GetMapValueFromConstIteratorChecked(p);
     }
 
     /// <summary>
@@ -1089,8 +1077,7 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal unsafe static bool IsKeyLess(Std.KeyComparer* p, Std.WideString* _Left, Std.WideString* _Right)
     {
-        bool r = StringLess(_Left, _Right);
-        return r;
+        return StringLess(_Left, _Right);
     }
 
     /// <summary>
@@ -1140,8 +1127,7 @@ internal partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        Std.MapValue* r = GetMapNodeValuePointer(*(Std.MapTreeValue._Node**)((nint)p + 4));
-        return r;
+        return GetMapNodeValuePointer(*(Std.MapTreeValue._Node**)((nint)p + 4));
     }
 
     /// <summary>
@@ -1176,8 +1162,7 @@ internal partial class Module1
 
     internal unsafe static Std.MapValue* GetMapValueFromIterator(Std.MapContainer.iterator* p)
     {
-        Std.MapValue* r = GetMapValueFromConstIteratorChecked((Std.MapContainer.const_iterator*)p);
-        return r;
+        return GetMapValueFromConstIteratorChecked((Std.MapContainer.const_iterator*)p);
     }
 
     /// <summary>
@@ -1386,8 +1371,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static Std.MapTreeValue._Node** GetMapHeaderParentPointer(Std.MapContainer* p)
     {
-        Std.MapTreeValue._Node** r = GetMapNodeParentPointer(*(Std.MapTreeValue._Node**)((nint)p + 24));
-        return r;
+        return GetMapNodeParentPointer(*(Std.MapTreeValue._Node**)((nint)p + 24));
     }
 
     /// <summary>
