@@ -1,5 +1,3 @@
-using System.Runtime.InteropServices;
-
 namespace PellaRel.Platform.Core
 {
 	/// <summary>
@@ -32,7 +30,7 @@ namespace PellaRel.Platform.Core
 			m_ptr = ptr;
 		}
 
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		protected virtual void Dispose(bool disposing)
 		{
 			if (disposing)
 			{
@@ -78,7 +76,7 @@ namespace PellaRel.Platform.Core
 		/// The finally block makes sure the native object is released even if
 		/// ReleaseManagedResources throws.
 		/// </summary>
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		protected virtual void Dispose(bool disposing)
 		{
 			if (disposing)
 			{
@@ -164,7 +162,7 @@ namespace PellaRel.Platform.Core
 			return m_ptr;
 		}
 
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		protected virtual void Dispose(bool disposing)
 		{
 			if (disposing)
 			{
@@ -205,7 +203,7 @@ namespace PellaRel.Platform.Core
 		{
 		}
 
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		protected virtual void Dispose(bool disposing)
 		{
 			if (disposing)
 			{
@@ -296,7 +294,7 @@ namespace PellaRel.Platform.Core
 			m_ptr = ptr;
 		}
 
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		protected virtual void Dispose(bool disposing)
 		{
 			if (disposing)
 			{
@@ -338,7 +336,7 @@ namespace PellaRel.Platform.Core
 		{
 		}
 
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		protected virtual void Dispose(bool disposing)
 		{
 			if (disposing)
 			{
@@ -391,7 +389,7 @@ namespace PellaRel.Platform.Core
 			return m_ptr;
 		}
 
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		protected virtual void Dispose(bool disposing)
 		{
 			if (disposing)
 			{
@@ -432,7 +430,7 @@ namespace PellaRel.Platform.Core
 		{
 		}
 
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		protected virtual void Dispose(bool disposing)
 		{
 			if (disposing)
 			{
@@ -638,7 +636,7 @@ namespace PellaRel.Platform.Core
 			m_ptr = ptr;
 		}
 
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		protected virtual void Dispose(bool disposing)
 		{
 			if (disposing)
 			{
@@ -691,7 +689,7 @@ namespace PellaRel.Platform.Core
 		{
 		}
 
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		protected virtual void Dispose(bool disposing)
 		{
 			if (disposing)
 			{
