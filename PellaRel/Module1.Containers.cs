@@ -157,6 +157,7 @@ internal partial class Module1
     /// <summary>
     /// Negates IsIteratorEqual, so it inherits that method's validity and same-container checks.
     /// </summary>
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal unsafe static bool IsIteratorNotEqual(Std.ListContainer.ListIterator* p, Std.ListContainer.ListIterator* _Right)
     {
         return !IsIteratorEqual(p, _Right);
@@ -262,6 +263,7 @@ internal partial class Module1
     /// _invalid_parameter_noinfo is called. Equality is then just identity of the node pointers at
     /// offset 4.
     /// </summary>
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal unsafe static bool IsIteratorEqual(Std.ListContainer.ListIterator* p, Std.ListContainer.ListIterator* _Right)
     {
         if (!IsIteratorValid((Std._Iterator_base_aux*)p) || !IsSameContainer((Std._Iterator_base_aux*)p, (Std._Iterator_base_aux*)_Right))
@@ -307,6 +309,7 @@ internal partial class Module1
     /// must be released first. A capacity of 0 leaves the vector empty and returns false; any other
     /// capacity ends in true.
     /// </summary>
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal unsafe static bool ReserveVectorStorage(Std.VectorContainer* p, uint _Capacity)
     {
         *(int*)((nint)p + 12) = 0;
@@ -618,6 +621,7 @@ internal partial class Module1
     /// Exact comparison with no tolerance. Under floating-point rules NaN equals nothing, not even
     /// itself, and 0.0 equals -0.0.
     /// </summary>
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static bool AreDoublesEqual(double lh, double rh)
     {
         return lh == rh;
@@ -661,6 +665,7 @@ internal partial class Module1
         return p;
     }
 
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static bool AreIntsEqual(int lh, int rh)
     {
         return lh == rh;
@@ -1022,6 +1027,7 @@ internal partial class Module1
     /// Returns the negation of AreConstMapIteratorsEqualChecked, so the result is true when the two
     /// iterators point to different nodes.
     /// </summary>
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal unsafe static bool AreConstMapIteratorsNotEqual(Std.MapContainer.const_iterator* p, Std.MapContainer.const_iterator* _Right)
     {
         return !AreConstMapIteratorsEqualChecked(p, _Right);
@@ -1068,6 +1074,7 @@ internal partial class Module1
     /// <summary>
     /// The comparer p is not consulted; the two keys are compared with StringLess.
     /// </summary>
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal unsafe static bool IsKeyLess(Std.KeyComparer* p, Std.WideString* _Left, Std.WideString* _Right)
     {
         return StringLess(_Left, _Right);
@@ -1127,6 +1134,7 @@ internal partial class Module1
     /// Both iterators must be valid and share a container, else _invalid_parameter_noinfo is
     /// called. The result compares the node pointers at offset 4.
     /// </summary>
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal unsafe static bool AreConstMapIteratorsEqualChecked(Std.MapContainer.const_iterator* p, Std.MapContainer.const_iterator* _Right)
     {
         if (!IsIteratorValid((Std._Iterator_base_aux*)p) || !IsSameContainer((Std._Iterator_base_aux*)p, (Std._Iterator_base_aux*)_Right))
@@ -1192,6 +1200,7 @@ internal partial class Module1
     /// used end to first and storage end to first plus _Capacity * 24 bytes; for example, 2 vectors
     /// span 48 bytes.
     /// </summary>
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal unsafe static bool ReserveDequeStorage(Std.DequeContainer* p, uint _Capacity)
     {
         *(int*)((nint)p + 12) = 0;

@@ -1,5 +1,6 @@
 using System;
 using Talvato;
+using System.Runtime.InteropServices;
 
 namespace PellaRel.Platform.Geometry
 {
@@ -34,7 +35,7 @@ namespace PellaRel.Platform.Geometry
         /// Both branches end in the same Release call; the disposing flag only picks which helper
         /// runs it.
         /// </summary>
-        protected virtual void Dispose(bool disposing)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             if (disposing)
             {

@@ -1,3 +1,5 @@
+using System.Runtime.InteropServices;
+
 namespace PellaRel.Platform.Core
 {
 	/// <summary>
@@ -30,7 +32,7 @@ namespace PellaRel.Platform.Core
 			m_ptr = ptr;
 		}
 
-		protected virtual void Dispose(bool disposing)
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
 			if (disposing)
 			{
@@ -76,7 +78,7 @@ namespace PellaRel.Platform.Core
 		/// The finally block makes sure the native object is released even if
 		/// ReleaseManagedResources throws.
 		/// </summary>
-		protected virtual void Dispose(bool disposing)
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
 			if (disposing)
 			{
@@ -162,7 +164,7 @@ namespace PellaRel.Platform.Core
 			return m_ptr;
 		}
 
-		protected virtual void Dispose(bool disposing)
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
 			if (disposing)
 			{
@@ -203,7 +205,7 @@ namespace PellaRel.Platform.Core
 		{
 		}
 
-		protected virtual void Dispose(bool disposing)
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
 			if (disposing)
 			{
@@ -294,7 +296,7 @@ namespace PellaRel.Platform.Core
 			m_ptr = ptr;
 		}
 
-		protected virtual void Dispose(bool disposing)
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
 			if (disposing)
 			{
@@ -336,7 +338,7 @@ namespace PellaRel.Platform.Core
 		{
 		}
 
-		protected virtual void Dispose(bool disposing)
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
 			if (disposing)
 			{
@@ -389,7 +391,7 @@ namespace PellaRel.Platform.Core
 			return m_ptr;
 		}
 
-		protected virtual void Dispose(bool disposing)
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
 			if (disposing)
 			{
@@ -430,7 +432,7 @@ namespace PellaRel.Platform.Core
 		{
 		}
 
-		protected virtual void Dispose(bool disposing)
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
 			if (disposing)
 			{
@@ -636,7 +638,7 @@ namespace PellaRel.Platform.Core
 			m_ptr = ptr;
 		}
 
-		protected virtual void Dispose(bool disposing)
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
 			if (disposing)
 			{
@@ -689,7 +691,7 @@ namespace PellaRel.Platform.Core
 		{
 		}
 
-		protected virtual void Dispose(bool disposing)
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
 			if (disposing)
 			{
