@@ -1,4 +1,4 @@
-// Plays the engine through the stand-in's Host and runs each job of the library once.
+// Plays the engine through the stand-in's Host and calls each part of the library once.
 using System;
 using System.Collections.Generic;
 using System.Linq;
