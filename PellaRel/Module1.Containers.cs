@@ -102,7 +102,8 @@ internal partial class Module1
     internal unsafe static Std.ListContainer.ListIterator* GetListBeginIterator(Std.ListContainer* p, Std.ListContainer.ListIterator* r)
     {
         InitializeListIterator(r, *NodeToLinkPointer(*(Std.ListNodeBase._Node**)((nint)p + 20)), p);
-        return r;
+        Std.ListContainer.ListIterator* s = r;
+        return s;
     }
 
     /// <summary>
@@ -112,7 +113,8 @@ internal partial class Module1
     internal unsafe static Std.ListContainer.ListIterator* GetListEndIterator(Std.ListContainer* p, Std.ListContainer.ListIterator* r)
     {
         InitializeListIterator(r, *(Std.ListNodeBase._Node**)((nint)p + 20), p);
-        return r;
+        Std.ListContainer.ListIterator* s = r;
+        return s;
     }
 
     /// <summary>
@@ -132,7 +134,8 @@ internal partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        return NodeToValuePointer(*(Std.ListNodeBase._Node**)((nint)p + 4));
+        Talvato.AcEntityNode** r = NodeToValuePointer(*(Std.ListNodeBase._Node**)((nint)p + 4));
+        return r;
     }
 
     /// <summary>
@@ -151,7 +154,8 @@ internal partial class Module1
             _invalid_parameter_noinfo();
         }
         *(Std.ListNodeBase._Node**)((nint)p + 4) = *NodeToLinkPointer(*(Std.ListNodeBase._Node**)((nint)p + 4));
-        return p;
+        Std.ListContainer.ListIterator* r = p;
+        return r;
     }
 
     /// <summary>
@@ -280,7 +284,8 @@ internal partial class Module1
     internal unsafe static Std.VectorIterator* GetBeginIterator(Std.VectorContainer* p, Std.VectorIterator* r)
     {
         InitializeVectorIterator(r, *(boost.SharedPtrBlock**)((nint)p + 12), (Std._Container_base_aux*)p);
-        return r;
+        Std.VectorIterator* s = r;
+        return s;
     }
 
     /// <summary>
@@ -290,7 +295,8 @@ internal partial class Module1
     internal unsafe static Std.VectorIterator* GetEndIterator(Std.VectorContainer* p, Std.VectorIterator* r)
     {
         InitializeVectorIterator(r, *(boost.SharedPtrBlock**)((nint)p + 16), (Std._Container_base_aux*)p);
-        return r;
+        Std.VectorIterator* s = r;
+        return s;
     }
 
     /// <summary>
@@ -388,7 +394,8 @@ internal partial class Module1
     /// </summary>
     internal unsafe static uint VectorCapacity(Std.VectorContainer* p)
     {
-        return MaxVectorCount((Std.VectorAllocator*)((nint)p + 8));
+        uint r = MaxVectorCount((Std.VectorAllocator*)((nint)p + 8));
+        return r;
     }
 
     internal unsafe static void DestroyVectorRange(Std.VectorContainer* p, boost.SharedPtrBlock* _First, boost.SharedPtrBlock* _Last)
@@ -410,7 +417,8 @@ internal partial class Module1
 
     internal unsafe static boost.SharedPtrBlock* AllocateVectorBlock(Std.VectorAllocator* p, uint _Count)
     {
-        return AllocateSharedPtrArray(_Count, (boost.SharedPtrBlock*)null);
+        boost.SharedPtrBlock* r = AllocateSharedPtrArray(_Count, (boost.SharedPtrBlock*)null);
+        return r;
     }
 
     /// <summary>
@@ -474,7 +482,8 @@ internal partial class Module1
     /// </summary>
     internal unsafe static Talvato.AdValue.AdValueType GetAdValueKindDouble(Talvato.AdDoubleValue* p)
     {
-        return GetDoubleAdValueKind();
+        Talvato.AdValue.AdValueType r = GetDoubleAdValueKind();
+        return r;
     }
 
     /// <summary>
@@ -484,7 +493,8 @@ internal partial class Module1
     internal unsafe static Std.InputArchive* WriteDoubleValue(Talvato.AdDoubleValue* p, Std.InputArchive* @is)
     {
         ReadArchiveDouble(@is, (double*)((nint)p + 8));
-        return @is;
+        Std.InputArchive* r = @is;
+        return r;
     }
 
     /// <summary>
@@ -493,7 +503,8 @@ internal partial class Module1
     internal unsafe static Std.OutputArchive* ReadDoubleValue(Talvato.AdDoubleValue* p, Std.OutputArchive* os)
     {
         WriteArchiveDouble(os, *(double*)((nint)p + 8));
-        return os;
+        Std.OutputArchive* r = os;
+        return r;
     }
 
     /// <summary>
@@ -501,7 +512,8 @@ internal partial class Module1
     /// </summary>
     internal unsafe static Talvato.AdValue.AdValueType GetIntValueType(Talvato.AdIntValue* p)
     {
-        return GetIntegerAdValueKind();
+        Talvato.AdValue.AdValueType r = GetIntegerAdValueKind();
+        return r;
     }
 
     /// <summary>
@@ -511,18 +523,21 @@ internal partial class Module1
     internal unsafe static Std.InputArchive* WriteIntValue(Talvato.AdIntValue* p, Std.InputArchive* @is)
     {
         ReadArchiveInt(@is, (int*)((nint)p + 4));
-        return @is;
+        Std.InputArchive* r = @is;
+        return r;
     }
 
     internal unsafe static Std.OutputArchive* ReadIntValue(Talvato.AdIntValue* p, Std.OutputArchive* os)
     {
         WriteArchiveInt(os, *(int*)((nint)p + 4));
-        return os;
+        Std.OutputArchive* r = os;
+        return r;
     }
 
     internal unsafe static Talvato.AdValue.AdValueType GetAdValueKindString(Talvato.AdStringValue* p)
     {
-        return GetStringAdValueKind();
+        Talvato.AdValue.AdValueType r = GetStringAdValueKind();
+        return r;
     }
 
     /// <summary>
@@ -532,13 +547,15 @@ internal partial class Module1
     internal unsafe static Std.InputArchive* WriteStringValue(Talvato.AdStringValue* p, Std.InputArchive* @is)
     {
         ReadArchiveString(@is, (Std.WideString*)((nint)p + 4));
-        return @is;
+        Std.InputArchive* r = @is;
+        return r;
     }
 
     internal unsafe static Std.OutputArchive* ReadStringValue(Talvato.AdStringValue* p, Std.OutputArchive* os)
     {
         WriteArchiveString(os, (Std.WideString*)((nint)p + 4));
-        return os;
+        Std.OutputArchive* r = os;
+        return r;
     }
 
     /// <summary>
@@ -547,7 +564,8 @@ internal partial class Module1
     /// </summary>
     internal unsafe static boost.SharedPtrBlock* CopyVectorRange(Std.VectorContainer* p, Std.VectorIterator _First, Std.VectorIterator _Last, boost.SharedPtrBlock* _Ptr)
     {
-        return UninitializedCopyRange(_First, _Last, _Ptr, (Std.VectorAllocator*)((nint)p + 8));
+        boost.SharedPtrBlock* r = UninitializedCopyRange(_First, _Last, _Ptr, (Std.VectorAllocator*)((nint)p + 8));
+        return r;
     }
 
     internal unsafe static Std.GenericAllocator* IdentityGenericAllocator(Std.GenericAllocator* p, Std.VectorAllocator* r)
@@ -650,7 +668,8 @@ internal partial class Module1
     {
         Talvato.AdParameterItem* s = *(Talvato.AdParameterItem**)p;
         *(int*)p = 0;
-        return s;
+        Talvato.AdParameterItem* r = s;
+        return r;
     }
 
     internal static Talvato.AdValue.AdValueType GetIntegerAdValueKind()
@@ -732,7 +751,8 @@ internal partial class Module1
     /// </summary>
     internal unsafe static void* GetNullTypeInfo(boost.detail.SpCountedHolder* p, type_info* r)
     {
-        return null;
+        void* s = null;
+        return s;
     }
 
     internal unsafe static void DisposeSpCountedBase(boost.detail.SpCountedHolder* p)
@@ -747,7 +767,8 @@ internal partial class Module1
 
     internal unsafe static boost.SharedPtrBlock* GetIteratorBasePointer(Std.VectorIterator* _It)
     {
-        return GetCheckedIteratorBase(_It, default(Std._Different_checked_iterator_base_type_tag));
+        boost.SharedPtrBlock* p = GetCheckedIteratorBase(_It, default(Std._Different_checked_iterator_base_type_tag));
+        return p;
     }
 
     internal unsafe static Std._Nonscalar_ptr_iterator_tag GetIteratorTagForPointer(Std.VectorIterator* p, boost.SharedPtrBlock** r)
@@ -785,7 +806,8 @@ internal partial class Module1
     /// </summary>
     internal unsafe static boost.SharedPtrBlock* GetCheckedIteratorBase(Std.VectorIterator* _It, Std._Different_checked_iterator_base_type_tag tag)
     {
-        return GetIteratorNodePointer(_It);
+        boost.SharedPtrBlock* p = GetIteratorNodePointer(_It);
+        return p;
     }
 
     internal unsafe static boost.SharedPtrBlock* GetIteratorNodePointer(Std.VectorIterator* p)
@@ -916,7 +938,8 @@ internal partial class Module1
     /// </summary>
     internal unsafe static Std.ListNodeBase._Node* AllocateListNodes(Std.ListNodeAllocator* p, uint _Count)
     {
-        return AllocateListNodeArray(_Count, (Std.ListNodeBase._Node*)null);
+        Std.ListNodeBase._Node* r = AllocateListNodeArray(_Count, (Std.ListNodeBase._Node*)null);
+        return r;
     }
 
     internal unsafe static void AssignListNodePointer(Std.ListNodePtrAllocator* p, Std.ListNodeBase._Node** _Ptr, Std.ListNodeBase._Node** _Val)
@@ -990,7 +1013,8 @@ internal partial class Module1
     /// </summary>
     internal unsafe static Talvato.AdEntityFactory* getFactory()
     {
-        return CreateAdEntityFactory();
+        Talvato.AdEntityFactory* p = CreateAdEntityFactory();
+        return p;
     }
 
     /// <summary>
@@ -1020,7 +1044,8 @@ internal partial class Module1
     /// </summary>
     internal unsafe static Std.MapValue* GetMapValueFromConstIterator(Std.MapContainer.const_iterator* p)
     {
-        return GetMapValueFromConstIteratorChecked(p);
+        Std.MapValue* r = GetMapValueFromConstIteratorChecked(p);
+        return r;
     }
 
     /// <summary>
@@ -1077,7 +1102,8 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal unsafe static bool IsKeyLess(Std.KeyComparer* p, Std.WideString* _Left, Std.WideString* _Right)
     {
-        return StringLess(_Left, _Right);
+        bool r = StringLess(_Left, _Right);
+        return r;
     }
 
     /// <summary>
@@ -1105,7 +1131,8 @@ internal partial class Module1
     internal unsafe static Std.MapContainer.iterator* FindMapIterator(Std.MapContainer* p, Std.MapContainer.iterator* r, Std.WideString* _Keyval)
     {
         InitializeMapIterator(r, FindLowerBoundNode(p, _Keyval), p);
-        return r;
+        Std.MapContainer.iterator* s = r;
+        return s;
     }
 
     internal unsafe static Std.NativeHandleE* IdentityNativeHandleE(Std.NativeHandleE* p)
@@ -1127,7 +1154,8 @@ internal partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        return GetMapNodeValuePointer(*(Std.MapTreeValue._Node**)((nint)p + 4));
+        Std.MapValue* r = GetMapNodeValuePointer(*(Std.MapTreeValue._Node**)((nint)p + 4));
+        return r;
     }
 
     /// <summary>
@@ -1162,7 +1190,8 @@ internal partial class Module1
 
     internal unsafe static Std.MapValue* GetMapValueFromIterator(Std.MapContainer.iterator* p)
     {
-        return GetMapValueFromConstIteratorChecked((Std.MapContainer.const_iterator*)p);
+        Std.MapValue* r = GetMapValueFromConstIteratorChecked((Std.MapContainer.const_iterator*)p);
+        return r;
     }
 
     /// <summary>
@@ -1182,7 +1211,8 @@ internal partial class Module1
     internal unsafe static Std.Vector3Iterator* GetDequeEndIterator(Std.DequeContainer* p, Std.Vector3Iterator* r)
     {
         InitVectorPointer(r, *(AMath.Vector3**)((nint)p + 16), (Std._Container_base_aux*)p);
-        return r;
+        Std.Vector3Iterator* s = r;
+        return s;
     }
 
     /// <summary>
@@ -1191,7 +1221,8 @@ internal partial class Module1
     /// </summary>
     internal unsafe static uint GetDequeMaxSize(Std.DequeContainer* p)
     {
-        return 178956970u;
+        uint r = 178956970u;
+        return r;
     }
 
     /// <summary>
@@ -1363,7 +1394,8 @@ internal partial class Module1
             }
         }
 
-        return _Wherenode;
+        Std.MapTreeValue._Node* s = _Wherenode;
+        return s;
     }
 
     /// <summary>
@@ -1371,7 +1403,8 @@ internal partial class Module1
     /// </summary>
     internal unsafe static Std.MapTreeValue._Node** GetMapHeaderParentPointer(Std.MapContainer* p)
     {
-        return GetMapNodeParentPointer(*(Std.MapTreeValue._Node**)((nint)p + 24));
+        Std.MapTreeValue._Node** r = GetMapNodeParentPointer(*(Std.MapTreeValue._Node**)((nint)p + 24));
+        return r;
     }
 
     /// <summary>

@@ -6,16 +6,19 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static Talvato.AdEntityFactory* CreateAdEntityFactory()
 	{
-		return CreateEntityFactory();
+		Talvato.AdEntityFactory* result = CreateEntityFactory();
+		return result;
 	}
 
 	internal unsafe static Talvato.AScriptContentManager* CreateScriptContentManager()
 	{
-		return GetScriptContentManager();
+		Talvato.AScriptContentManager* result = GetScriptContentManager();
+		return result;
 	}
 
 	internal unsafe static Talvato.AScriptEngineManager* CreateScriptEngineManager()
 	{
-		return GetScriptEngineManager();
+		Talvato.AScriptEngineManager* result = GetScriptEngineManager();
+		return result;
 	}
 }
