@@ -146,10 +146,6 @@ namespace PellaRel.Presentation
 		{
 			return m_pActiveView.GetDocument();
 		}
-
-		static Application()
-		{
-		}
 	}
 }
 
